@@ -249,7 +249,7 @@ namespace NORDENIA.Client.UIManager
         {
             LogHelper.WriteLog(base.GetType(), "=====filelist======" + filelist.Length.ToString());
             filelist.ToList<RenderUserFile>().ForEach(delegate (RenderUserFile userfile) {
-                Action action = () => this.uploadmanager.CompressFile(userfile.clientpath, userfile.UserFile_Id, userfile.UserFile_ServerIp);
+                Action action = () => this.uploadmanager.CompressFile(userfile.UserFile_ClientPath, userfile.UserFile_Id, userfile.UserFile_ServerIp);
                 action.BeginInvoke(null, null);
             });
         }

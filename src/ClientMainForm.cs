@@ -6,6 +6,7 @@ using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
 using CCWin;
+using CCWin.SkinControl;
 using NORDENIA.Db.Dao;
 using NORDENIA.Db.Dao.NotifyServiceReference;
 using NORDENIA.AppCore;
@@ -230,7 +231,7 @@ namespace NORDENIA.Client.UIManager
             {
                 switch (m.Msg)
                 {
-                    case WinAPI.WM_COPYDATA://跨进程消息处理
+                    case COPYDATASTRUCT.WM_COPYDATA://跨进程消息处理
                         this.ShowMaxSize();//激活最大化窗体
                         COPYDATASTRUCT cds = new COPYDATASTRUCT();
                         Type t = cds.GetType();

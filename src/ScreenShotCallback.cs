@@ -39,7 +39,7 @@ namespace NORDENIA.Client.UIManager
             try
             {
                 //等待截屏-开始
-                wt.BeginWait(()=>
+                wt.BeginWait(new Action(()=>
                 {
                     //是否正在截屏
                     Screening = true;
@@ -49,7 +49,7 @@ namespace NORDENIA.Client.UIManager
                         ProcesssScreen = new ScreenShot(2, this);
                     RenderScreen.GetScreenShot();
                     ProcesssScreen.GetScreenShot();
-                });
+                }));
             }
             catch (Exception ex)
             {
@@ -74,7 +74,7 @@ namespace NORDENIA.Client.UIManager
                         if (!Screening)
                             return;
                         //等待截屏-结束
-                        wt.EndWait();
+                        wt.EndWait(null);
                         Screening = false;
                         //显示
                         Image img1 = null;

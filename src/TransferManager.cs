@@ -3,6 +3,7 @@ using NORDENIA.ConfigTools;
 using NORDENIA.Db.Dao;
 using NORDENIA.Db.Dao.TaskServiceReference;
 using NORDENIA.Db.Dao.TranferServiceReference;
+using RenderUserFile = NORDENIA.Db.Dao.TranferServiceReference.RenderUserFile;
 using CCWin.SkinControl;
 using System;
 using System.Collections.Generic;

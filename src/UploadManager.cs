@@ -1,5 +1,4 @@
 using NORDENIA.ConfigTools;
-using NORDENIA.ConfigTools.Event;
 using System.ServiceModel;
 using NORDENIA.Db.Dao;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using NORDENIA.ConfigTools;
-using NORDENIA.ConfigTools.Event;
-using CSkin;
 
 
 namespace NORDENIA.Client.UIManager

@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace NORDENIA.Client.UIManager.Tests
+{
+    /// <summary>Drives forms as a user would: private designer fields, clicks, and the text of the message box they raise.</summary>
+    static class UiDriver
+    {
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Runs action and returns the text of the first message box it shows (closing it), or null when none shows.</summary>
+        public static string MessageOf(Action action)
+        {
+            string text = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null)
+                    return;
+                timer.Stop();
+                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
+        }
+    }
+}
