@@ -130,6 +130,7 @@ namespace NORDENIA.Client.UIManager
             this.UserNameTxtB.SkinTxt.WaterColor = System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))), ((int)(((byte)(127)))));
             this.UserNameTxtB.SkinTxt.WaterText = "手机号码";
             this.UserNameTxtB.SkinTxt.TextChanged += new System.EventHandler(this.usernamewater_TextChanged);
+            this.UserNameTxtB.SkinTxt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.UserNameTxtB_KeyDown);
             this.UserNameTxtB.TabIndex = 0;
             // 
             // buttonId
@@ -182,6 +183,7 @@ namespace NORDENIA.Client.UIManager
             this.PasswdTxtB.SkinTxt.WaterColor = System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))), ((int)(((byte)(127)))));
             this.PasswdTxtB.SkinTxt.WaterText = "密码";
             this.PasswdTxtB.SkinTxt.TextChanged += new System.EventHandler(this.BaseText_TextChanged);
+            this.PasswdTxtB.SkinTxt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PasswdTxtB_KeyDown);
             this.PasswdTxtB.TabIndex = 1;
             this.PasswdTxtB.IconClick += new System.EventHandler(this.PasswdTxtB_IconClick);
             // 
@@ -273,6 +275,7 @@ namespace NORDENIA.Client.UIManager
             this.autologincheck.TabStop = false;
             this.autologincheck.Text = "自动登录";
             this.autologincheck.UseVisualStyleBackColor = false;
+            this.autologincheck.CheckedChanged += new System.EventHandler(this.autologincheck_CheckedChanged);
             // 
             // btLogin
             // 

@@ -159,9 +159,9 @@ namespace NORDENIA.Client.UIManager
             this.TB_PassWdConFm.SkinTxt.TabIndex = 0;
             this.TB_PassWdConFm.SkinTxt.WaterColor = System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))), ((int)(((byte)(127)))));
             this.TB_PassWdConFm.SkinTxt.WaterText = "密码确认";
+            this.TB_PassWdConFm.SkinTxt.Tag = "false";
             this.TB_PassWdConFm.SkinTxt.Validating += new System.ComponentModel.CancelEventHandler(this.WTB_UserName_Validating);
             this.TB_PassWdConFm.TabIndex = 11;
-            this.TB_PassWdConFm.Tag = "false";
             this.TB_PassWdConFm.Load += new System.EventHandler(this.TB_PassWdConFm_Load);
             // 
             // User_Email
@@ -293,6 +293,7 @@ namespace NORDENIA.Client.UIManager
             this.User_Phone.SkinTxt.WaterColor = System.Drawing.Color.FromArgb(((int)(((byte)(127)))), ((int)(((byte)(127)))), ((int)(((byte)(127)))));
             this.User_Phone.SkinTxt.WaterText = "手机号码";
             this.User_Phone.SkinTxt.Validating += new System.ComponentModel.CancelEventHandler(this.WTB_UserName_Validating);
+            this.User_Phone.SkinTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.WTB_Phone_KeyPress);
             this.User_Phone.TabIndex = 12;
             // 
             // errorProvider1

@@ -103,9 +103,8 @@ namespace NORDENIA.Client.UIManager
         {
             bool pass = true;
             Func<Control, bool> ctlpass = null;
-            // Walks the control tree recursively but only judges leaves, so a Tag on a control
-            // that has children (such as the Tag "false" on TB_PassWdConFm itself) is never read.
-            // The inner SkinTxt boxes are the leaves that carry the flags.
+            // Walks the control tree recursively but only judges leaves: the inner SkinTxt boxes
+            // are the leaves that carry the flags.
             ctlpass = (ctrl) =>
             {
                 if (ctrl.Controls.Count > 0)

@@ -8,6 +8,17 @@ namespace NORDENIA.Client.UIManager.Tests
     /// <summary>Drives forms as a user would: private designer fields, clicks, and the text of the message box they raise.</summary>
     static class UiDriver
     {
+        /// <summary>
+        /// The test host's base directory lacks the trailing separator that an exe's has, and the client
+        /// appends file names to it: put the ini where the client then looks for it.
+        /// </summary>
+        static UiDriver()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            if (!dir.EndsWith("/"))
+                System.IO.File.Copy(System.IO.Path.Combine(dir, "NORDENIA.ini"), dir + "NORDENIA.ini", true);
+        }
+
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
