@@ -11,11 +11,6 @@ namespace NORDENIA.Client.UIManager.Tests
     {
         readonly List<ServiceHost> hosts = Host.Start("127.0.0.1", 9801);
 
-        public ServerFixture()
-        {
-            UiDriver.Field<object>(this, "hosts");
-        }
-
         /// <summary>A new account with a name no other test uses; returns its name.</summary>
         public static string NewUser(string password)
         {

@@ -8,7 +8,7 @@ namespace RenderServer
 {
     public static class Db
     {
-        public static string ConnectionString = "Server=127.0.0.1;Port=3306;User ID=nordenia;Password=nordenia;Database=nordenia_render;CharSet=utf8mb4";
+        public static string ConnectionString = "Server=127.0.0.1;Port=3306;User ID=nordenia;Password=nordenia;Database=nordenia_render;CharSet=utf8mb4;AutoEnlist=false";
 
         static MySqlCommand Command(MySqlConnection conn, string sql, object[] values)
         {
