@@ -15,60 +15,58 @@ namespace NORDENIA.AppCore
     /// <summary>对服务器的调用，都经 NORDENIA.Db.Dao 的代理。</summary>
     public class ServerTools
     {
-        /// <summary>password 为 null 时用保存的密码（出示本机的 LocalGuid）。status 0 为成功。</summary>
-        public static RenderUser InvokeLogin(string name, string password, int userKind, ref int status, ref string errorMessage, ref string loginId, ref string renderGuid, ref Dictionary<string, string> serverSysConfig)
+        /// <summary>
+        /// 把代理指向主服务器并执行 call，然后关闭代理；失败时中断代理，返回给用户的说明，成功时返回 null。
+        /// </summary>
+        private static string Call<T>(ClientBase<T> client, Action call) where T : class
         {
-            UserServiceClient client = new UserServiceClient("UserServiceEndPoint");
             try
             {
                 VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
-                RenderUser user = client.Login(name, password, userKind, AppMainConfig.LocalGuid.ToString(), out status, out errorMessage, out loginId, out renderGuid, out serverSysConfig);
+                call();
                 VarTools.Instance.CloseProxy(client);
-                return user;
+                return null;
             }
             catch (Exception ex)
             {
                 VarTools.Instance.CloseProxyByException(ex, client);
-                status = -1;
-                errorMessage = "无法连接服务器：" + ex.Message;
-                return null;
+                return "无法连接服务器：" + ex.Message;
             }
+        }
+
+        /// <summary>password 为 null 时用保存的密码（出示本机的 LocalGuid）。status 0 为成功。</summary>
+        public static RenderUser InvokeLogin(string name, string password, int userKind, ref int status, ref string errorMessage, ref string loginId, ref string renderGuid, ref Dictionary<string, string> serverSysConfig)
+        {
+            UserServiceClient client = new UserServiceClient("UserServiceEndPoint");
+            RenderUser user = null;
+            int replyStatus = -1;
+            string reply = null, replyLoginId = null, replyGuid = null;
+            Dictionary<string, string> replyConfig = null;
+            string error = Call(client, () => user = client.Login(name, password, userKind, AppMainConfig.LocalGuid.ToString(), out replyStatus, out reply, out replyLoginId, out replyGuid, out replyConfig));
+            status = replyStatus;
+            errorMessage = error ?? reply;
+            loginId = replyLoginId;
+            renderGuid = replyGuid;
+            serverSysConfig = replyConfig;
+            return user;
         }
 
         public static bool InvokeRegister(Dictionary<string, string> fields, ref string message)
         {
             UserServiceClient client = new UserServiceClient("UserServiceEndPoint");
-            try
-            {
-                VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
-                bool result = client.Register(fields, out message);
-                VarTools.Instance.CloseProxy(client);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                VarTools.Instance.CloseProxyByException(ex, client);
-                message = "无法连接服务器：" + ex.Message;
-                return false;
-            }
+            bool result = false;
+            string reply = null;
+            message = Call(client, () => result = client.Register(fields, out reply)) ?? reply;
+            return result;
         }
 
         public static bool InvokeResetPasswd(Dictionary<string, string> fields, ref string message)
         {
             UserServiceClient client = new UserServiceClient("UserServiceEndPoint");
-            try
-            {
-                VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
-                bool result = client.ResetPasswd(fields, out message);
-                VarTools.Instance.CloseProxy(client);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                VarTools.Instance.CloseProxyByException(ex, client);
-                message = "无法连接服务器：" + ex.Message;
-                return false;
-            }
+            bool result = false;
+            string reply = null;
+            message = Call(client, () => result = client.ResetPasswd(fields, out reply)) ?? reply;
+            return result;
         }
 
         /// <summary>双工通道：服务器执行 sql 后回调 cb.GetTasksCallBack，再 CloseCallBack 关闭通道。</summary>
@@ -102,38 +100,20 @@ namespace NORDENIA.AppCore
         public static bool InvokeCheckUploadEnable(ref string errormsg)
         {
             TransferServiceClient client = new TransferServiceClient("TranferServiceEndPoint");
-            try
-            {
-                VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
-                bool result = client.CheckUploadEnable(AppConfig.UserId, out errormsg);
-                VarTools.Instance.CloseProxy(client);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                VarTools.Instance.CloseProxyByException(ex, client);
-                errormsg = "无法连接服务器：" + ex.Message;
-                return false;
-            }
+            bool result = false;
+            string reply = null;
+            errormsg = Call(client, () => result = client.CheckUploadEnable(AppConfig.UserId, out reply)) ?? reply;
+            return result;
         }
 
-        /// <summary>taskIds 中未付清的任务；errormsg 为服务器的说明（没有时为 ""）。</summary>
+        /// <summary>taskIds 中未付清的任务；errormsg 为服务器的说明（没有时为 ""），连接失败时返回 null。</summary>
         public static List<int> InvokeGetUnPayTasks(List<int> taskIds, ref string errormsg)
         {
             DownloadServiceClient client = new DownloadServiceClient("DownloadServiceEndPoint");
-            try
-            {
-                VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
-                List<int> result = client.GetUnPayTasks(taskIds.ToArray(), out errormsg).ToList();
-                VarTools.Instance.CloseProxy(client);
-                return result;
-            }
-            catch (Exception ex)
-            {
-                VarTools.Instance.CloseProxyByException(ex, client);
-                errormsg = "无法连接服务器：" + ex.Message;
-                return null;
-            }
+            List<int> result = null;
+            string reply = null;
+            errormsg = Call(client, () => result = client.GetUnPayTasks(taskIds.ToArray(), out reply).ToList()) ?? reply;
+            return result;
         }
 
         /// <summary>向服务器登记压缩包 zipFile 的上传，完成后 done(是否成功, 上传记录)。</summary>
