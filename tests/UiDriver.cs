@@ -24,6 +24,26 @@ namespace NORDENIA.Client.UIManager.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>Pumps the message loop until value() gives something other than null or false (10 s at most).</summary>
+        public static T WaitFor<T>(Func<T> value)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            T v = value();
+            while ((v == null || v.Equals(false)) && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+                v = value();
+            }
+            return v;
+        }
+
+        /// <summary>Validates a box as leaving it does.</summary>
+        public static void Validate(Control box)
+        {
+            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new System.ComponentModel.CancelEventArgs() });
+        }
+
         /// <summary>Runs action and returns the text of the first message box it shows (closing it), or null when none shows.</summary>
         public static string MessageOf(Action action)
         {
