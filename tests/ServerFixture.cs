@@ -9,7 +9,7 @@ namespace NORDENIA.Client.UIManager.Tests
     /// <summary>Hosts the server stand-in's services in this process, at the address the client's ini names.</summary>
     public class ServerFixture : IDisposable
     {
-        readonly List<ServiceHost> hosts = Host.Start("127.0.0.1", 9801);
+        readonly List<ServiceHost> hosts = Host.Start("127.0.0.1", 9800);
 
         /// <summary>A new account with a name no other test uses; returns its name.</summary>
         public static string NewUser(string password)

@@ -203,6 +203,31 @@ namespace CCWin.SkinControl
 
     public class SkinDataGridView : DataGridView
     {
+        BindingSource watched;
+
+        /// <summary>
+        /// Mono's DataGridView does not map its columns to a BindingSource that receives its data after the
+        /// grid was bound (.NET does): bind again whenever the BindingSource's data source changes.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            base.OnDataSourceChanged(e);
+            BindingSource source = DataSource as BindingSource;
+            if (source == null || source == watched)
+                return;
+            if (watched != null)
+                watched.DataSourceChanged -= Rebind;
+            watched = source;
+            source.DataSourceChanged += Rebind;
+        }
+
+        void Rebind(object sender, EventArgs e)
+        {
+            object source = DataSource;
+            DataSource = null;
+            DataSource = source;
+        }
+
         public Color AlternatingCellBackColor { get; set; }
         public Font ColumnFont { get; set; }
         public Color ColumnSelectBackColor { get; set; }

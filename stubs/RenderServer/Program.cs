@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using NORDENIA.Db.Dao.TaskServiceReference;
 using NORDENIA.Db.Dao.UserServiceReference;
 
 namespace RenderServer
@@ -18,27 +19,41 @@ namespace RenderServer
             return binding;
         }
 
-        /// <summary>Opens every service at net.tcp://ip:port/Name.</summary>
-        public static List<ServiceHost> Start(string ip, int port)
+        /// <summary>
+        /// Opens each service on its own port above basePort, as the client's App.config lists them (Mono shares
+        /// no port between hosts). The transfer service also answers through the router at basePort and the
+        /// file port basePort + 8, where the client's ini points SERVER_PORT and FILE_PORT.
+        /// </summary>
+        public static List<ServiceHost> Start(string ip, int basePort)
         {
-            List<ServiceHost> hosts = new List<ServiceHost>();
-            ServiceHost user = new ServiceHost(typeof(UserService));
-            user.AddServiceEndpoint(typeof(IUserService), Binding(), "net.tcp://" + ip + ":" + port + "/UserService");
-            hosts.Add(user);
+            Func<int, string, string> at = (offset, path) => "net.tcp://" + ip + ":" + (basePort + offset) + "/" + path;
+            List<ServiceHost> hosts = new List<ServiceHost>
+            {
+                Service(typeof(UserService), typeof(IUserService), at(1, "UserService")),
+                Service(typeof(TaskService), typeof(ITaskService), at(2, "TaskService"))
+            };
             hosts.ForEach(h => h.Open());
             return hosts;
+        }
+
+        static ServiceHost Service(Type service, Type contract, params string[] addresses)
+        {
+            ServiceHost host = new ServiceHost(service);
+            foreach (string address in addresses)
+                host.AddServiceEndpoint(contract, Binding(), address);
+            return host;
         }
     }
 
     static class Program
     {
-        /// <summary>Arguments: [ip] [port]; defaults 127.0.0.1 9801.</summary>
+        /// <summary>Arguments: [ip] [basePort]; defaults 127.0.0.1 9800.</summary>
         static void Main(string[] args)
         {
             string ip = args.Length > 0 ? args[0] : "127.0.0.1";
-            int port = args.Length > 1 ? int.Parse(args[1]) : 9801;
+            int port = args.Length > 1 ? int.Parse(args[1]) : 9800;
             List<ServiceHost> hosts = Host.Start(ip, port);
-            Console.WriteLine("Render server stand-in listening on " + ip + ":" + port + ". Press Enter to stop.");
+            Console.WriteLine("Render server stand-in listening on " + ip + ", ports " + port + "-" + (port + 8) + ". Press Enter to stop.");
             // Without a console (started in the background) it runs until it is killed.
             while (Console.ReadLine() == null)
                 System.Threading.Thread.Sleep(1000);
