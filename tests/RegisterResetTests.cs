@@ -52,11 +52,11 @@ namespace NORDENIA.Client.UIManager.Tests
             Box(form, "User_QQ").Text = "12345";
             Box(form, "User_Code").Text = Sms(phone, 1);
             foreach (string name in new[] { "User_Phone", "User_Passwd", "User_QQ", "User_Code" })
-                UiDriver.Validate(Box(form, name));
+                UiDriver.Raise(Box(form, name), "OnValidating", new System.ComponentModel.CancelEventArgs());
             // The confirmation was never validated: it does not pass.
             Assert.Equal("请输入密码确认!", Click(form));
 
-            UiDriver.Validate(Box(form, "TB_PassWdConFm"));
+            UiDriver.Raise(Box(form, "TB_PassWdConFm"), "OnValidating", new System.ComponentModel.CancelEventArgs());
             Assert.Null(Click(form));
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal(1, Convert.ToInt32(RenderServer.Db.Scalar("SELECT COUNT(*) FROM RENDER_USER WHERE User_Name=@p0", phone)));
@@ -80,7 +80,7 @@ namespace NORDENIA.Client.UIManager.Tests
             Box(form, "TB_PassWdConFm").Text = "new123";
             Box(form, "User_Code").Text = "000000" == Sms(phone, 2) ? "111111" : "000000";
             foreach (string name in new[] { "User_Phone", "User_Passwd", "TB_PassWdConFm", "User_Code" })
-                UiDriver.Validate(Box(form, name));
+                UiDriver.Raise(Box(form, name), "OnValidating", new System.ComponentModel.CancelEventArgs());
             Assert.Equal("验证码错误！", Click(form));
 
             Box(form, "User_Code").Text = Sms(phone, 2);

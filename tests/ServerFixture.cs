@@ -19,6 +19,25 @@ namespace NORDENIA.Client.UIManager.Tests
             return phone;
         }
 
+        /// <summary>Signs name in with its password as LoginForm does, so the controls act for that user.</summary>
+        public static void SignIn(string name, string password)
+        {
+            int status = -1;
+            string message = "", loginId = "", guid = "";
+            Dictionary<string, string> config = new Dictionary<string, string>();
+            NORDENIA.AppCore.AppConfig.CurrentUser = NORDENIA.AppCore.ServerTools.InvokeLogin(name, password, 1, ref status, ref message, ref loginId, ref guid, ref config);
+            NORDENIA.AppCore.AppConfig.LoginId = loginId;
+            Assert.Equal(0, status);
+        }
+
+        /// <summary>A job of the signed-in user, as the farm's tables hold it; returns its id.</summary>
+        public static int NewJob(string jobName, int statId, int kindId)
+        {
+            RenderServer.Db.Execute("INSERT INTO RENDER_TASK (Task_UserId, Task_StatId, Task_KindId, Task_Name, Task_JobName, Task_ServerIp) VALUES (@p0, @p1, @p2, UUID(), @p3, '127.0.0.1')",
+                NORDENIA.AppCore.AppConfig.UserId, statId, kindId, jobName);
+            return Convert.ToInt32(RenderServer.Db.Scalar("SELECT MAX(Task_Id) FROM RENDER_TASK"));
+        }
+
         public void Dispose()
         {
             hosts.ForEach(h => h.Abort());

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,13 +22,17 @@ namespace NORDENIA.Client.UIManager.Tests
 
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            FieldInfo field = null;
+            for (; field == null && type != null; type = type.BaseType)
+                field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            return (T)field.GetValue(owner);
         }
 
-        /// <summary>Pumps the message loop until value() gives something other than null or false (10 s at most).</summary>
-        public static T WaitFor<T>(Func<T> value)
+        /// <summary>Pumps the message loop until value() gives something other than null or false (seconds at most).</summary>
+        public static T WaitFor<T>(Func<T> value, int seconds = 10)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(seconds);
             T v = value();
             while ((v == null || v.Equals(false)) && DateTime.Now < end)
             {
@@ -38,30 +43,37 @@ namespace NORDENIA.Client.UIManager.Tests
             return v;
         }
 
-        /// <summary>Validates a box as leaving it does.</summary>
-        public static void Validate(Control box)
+        /// <summary>Raises an event of a control as the user's action would, e.g. Raise(box, "OnValidating", new CancelEventArgs()).</summary>
+        public static void Raise(Control control, string onEvent, EventArgs args)
         {
-            typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new System.ComponentModel.CancelEventArgs() });
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
         }
 
-        /// <summary>Runs action and returns the text of the first message box it shows (closing it), or null when none shows.</summary>
+        public static void Set(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+        }
+
+        /// <summary>
+        /// Runs action and returns the texts of the message boxes it shows, one per line, answering each with
+        /// its default (closing it); null when none shows.
+        /// </summary>
         public static string MessageOf(Action action)
         {
-            string text = null;
+            List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
                 if (box == null)
                     return;
-                timer.Stop();
-                text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                 box.Close();
             };
             timer.Start();
             action();
             timer.Stop();
-            return text;
+            return texts.Count == 0 ? null : string.Join("\n", texts);
         }
     }
 }

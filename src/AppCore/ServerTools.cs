@@ -92,8 +92,10 @@ namespace NORDENIA.AppCore
 
         private static ITaskService TaskService(ITaskServiceCallback cb, string serverIp)
         {
-            TaskServiceClient client = new TaskServiceClient(new InstanceContext(cb), "TaskServiceEndPoint");
+            InstanceContext context = new InstanceContext(cb);
+            TaskServiceClient client = new TaskServiceClient(context, "TaskServiceEndPoint");
             VarTools.Instance.SetEndPointVia(client.Endpoint, 0, serverIp, 1);
+            VarTools.Instance.SetCallbackChannel(context, client);
             return client.Channel;
         }
 
@@ -142,8 +144,10 @@ namespace NORDENIA.AppCore
         {
             try
             {
-                NotifyServiceClient client = new NotifyServiceClient(new InstanceContext(cb), "NotifyServiceEndPoint");
+                InstanceContext context = new InstanceContext(cb);
+                NotifyServiceClient client = new NotifyServiceClient(context, "NotifyServiceEndPoint");
                 VarTools.Instance.SetEndPointVia(client.Endpoint, 0, AddressTools.Server_Main_Ip, 1);
+                VarTools.Instance.SetCallbackChannel(context, client);
                 client.GetNotifyInfo(AppConfig.UserId);
             }
             catch (Exception ex)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -69,14 +70,22 @@ namespace NORDENIA.Db.Dao
                 proxy.Abort();
         }
 
-        /// <summary>回调中关闭送来这次回调的双工通道（在另一线程上关闭，不阻塞回调）。</summary>
+        /// <summary>双工代理，按其回调所在的 InstanceContext 登记（Mono 的 InstanceContext 不列出代理通道）。</summary>
+        private readonly ConcurrentDictionary<InstanceContext, ICommunicationObject> callbackChannels = new ConcurrentDictionary<InstanceContext, ICommunicationObject>();
+
+        /// <summary>登记经 context 接收回调的双工代理，供 CloseCurrntChannel 关闭。</summary>
+        public void SetCallbackChannel(InstanceContext context, ICommunicationObject proxy)
+        {
+            callbackChannels[context] = proxy;
+        }
+
+        /// <summary>回调中关闭送来这次回调的双工代理（在另一线程上关闭，不阻塞回调）。</summary>
         public void CloseCurrntChannel()
         {
             OperationContext context = OperationContext.Current;
-            if (context == null || context.Channel == null)
-                return;
-            IContextChannel channel = context.Channel;
-            ThreadPool.QueueUserWorkItem(state => CloseProxy(channel));
+            ICommunicationObject proxy;
+            if (context != null && context.InstanceContext != null && callbackChannels.TryRemove(context.InstanceContext, out proxy))
+                ThreadPool.QueueUserWorkItem(state => CloseProxy(proxy));
         }
 
         /// <summary>结束本程序启动的、参数中含有 path 的 procName 进程。</summary>

@@ -13,20 +13,34 @@ namespace RenderServer
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class TaskService : ITaskService
     {
-        /// <summary>Runs callback on the caller's channel, then tells it to close; a failure is logged.</summary>
+        /// <summary>
+        /// Answers on the caller's channel from a worker, after the one-way request has returned (Mono's listener
+        /// accepts no new connection while an operation runs, and the client may be opening one while it handles
+        /// these callbacks), then tells it to close; a failure is reported as a refused refresh.
+        /// </summary>
         static void Answer(Action<ITaskServiceCallback> answer)
         {
             ITaskServiceCallback callback = OperationContext.Current.GetCallbackChannel<ITaskServiceCallback>();
-            try
+            System.Threading.ThreadPool.QueueUserWorkItem(state =>
             {
-                answer(callback);
-            }
-            catch (Exception ex)
-            {
-                Console.WriteLine("TaskService: " + ex.Message);
-                callback.RefreshTaskCallBack(false, ex.Message);
-            }
-            callback.CloseCallBack();
+                try
+                {
+                    answer(callback);
+                    callback.CloseCallBack();
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("TaskService: " + ex.Message);
+                    try
+                    {
+                        callback.RefreshTaskCallBack(false, ex.Message);
+                        callback.CloseCallBack();
+                    }
+                    catch (CommunicationException)
+                    {
+                    }
+                }
+            });
         }
 
         /// <summary>The client's SQL as given; with PAGE_NOW/PAGE_SIZE the first table is Page_Info and the second the page.</summary>
