@@ -140,10 +140,8 @@ namespace NORDENIA.Client.UIManager
                     {
                         if (e.Result)
                         {
-                            // This takes the chunk at position CurrentMissingIndex, not at
-                            // MissList[CurrentMissingIndex], so the interval counter can count a
-                            // different chunk than the one just sent.
-                            Tran_IntervalData += ParentUpload.File_Context[(int)CurrentMissingIndex].Length;
+                            // Counts the chunk just sent, MissList[CurrentMissingIndex].
+                            Tran_IntervalData += ParentUpload.File_Context[(int)CurrentFileContextIndex].Length;
                             CurrentMissingIndex += 1;
                             refreshTime = System.DateTime.Now;
                             // The last MissList entry, which is always End_FileContextIndex, is

@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 using NORDENIA.Db.Dao.TaskServiceReference;
+using NORDENIA.Db.Dao.TranferServiceReference;
+using NORDENIA.Db.Dao.UploadServiceReference;
 using NORDENIA.Db.Dao.UserServiceReference;
 
 namespace RenderServer
@@ -30,8 +32,11 @@ namespace RenderServer
             List<ServiceHost> hosts = new List<ServiceHost>
             {
                 Service(typeof(UserService), typeof(IUserService), at(1, "UserService")),
-                Service(typeof(TaskService), typeof(ITaskService), at(2, "TaskService"))
+                Service(typeof(TaskService), typeof(ITaskService), at(2, "TaskService")),
+                Service(typeof(TransferService), typeof(ITransferService), at(3, "TransferService"), at(0, "Router/System.ServiceModel.Routing.ISimplexDatagramRouter"), at(8, "Router/TransferService")),
+                Service(typeof(UploadService), typeof(IUploadService), at(4, "UploadService"))
             };
+            TransferService.ServerIp = ip;
             hosts.ForEach(h => h.Open());
             return hosts;
         }
