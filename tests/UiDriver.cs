@@ -33,20 +33,25 @@ namespace NORDENIA.Client.UIManager.Tests
         public static T WaitFor<T>(Func<T> value, int seconds = 10)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            T v = value();
-            while ((v == null || v.Equals(false)) && DateTime.Now < end)
+            // A ticking timer keeps Mono's message queue waking up for work posted from other threads.
+            using (Timer pulse = new Timer { Interval = 50 })
             {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-                v = value();
+                pulse.Start();
+                T v = value();
+                while ((v == null || v.Equals(false)) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                    v = value();
+                }
+                return v;
             }
-            return v;
         }
 
         /// <summary>Raises an event of a control as the user's action would, e.g. Raise(box, "OnValidating", new CancelEventArgs()).</summary>
         public static void Raise(Control control, string onEvent, EventArgs args)
         {
-            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
         }
 
         public static void Set(object owner, string name, object value)

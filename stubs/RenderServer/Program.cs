@@ -3,6 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using NORDENIA.Db.Dao.DownloadServiceReference;
+using NORDENIA.Db.Dao.NotifyServiceReference;
+using NORDENIA.Db.Dao.SubscribeServiceReference;
 using NORDENIA.Db.Dao.TaskServiceReference;
 using NORDENIA.Db.Dao.TranferServiceReference;
 using NORDENIA.Db.Dao.UploadServiceReference;
@@ -34,7 +37,10 @@ namespace RenderServer
                 Service(typeof(UserService), typeof(IUserService), at(1, "UserService")),
                 Service(typeof(TaskService), typeof(ITaskService), at(2, "TaskService")),
                 Service(typeof(TransferService), typeof(ITransferService), at(3, "TransferService"), at(0, "Router/System.ServiceModel.Routing.ISimplexDatagramRouter"), at(8, "Router/TransferService")),
-                Service(typeof(UploadService), typeof(IUploadService), at(4, "UploadService"))
+                Service(typeof(UploadService), typeof(IUploadService), at(4, "UploadService")),
+                Service(typeof(DownloadService), typeof(IDownloadService), at(5, "DownloadService")),
+                Service(typeof(SubscribeService), typeof(ISubscribeService), at(6, "SubscribeService")),
+                Service(typeof(NotifyService), typeof(INotifyService), at(7, "NotifyService"))
             };
             TransferService.ServerIp = ip;
             hosts.ForEach(h => h.Open());
