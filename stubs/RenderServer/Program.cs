@@ -1,8 +1,12 @@
 // Stand-in for the render service's servers (users, tasks, transfers, notifications): hosts the client's
 // service contracts with ServiceHost on net.tcp, answering from MariaDB. It renders nothing.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.ServiceModel;
+using System.Threading;
 using NORDENIA.Db.Dao.DownloadServiceReference;
 using NORDENIA.Db.Dao.NotifyServiceReference;
 using NORDENIA.Db.Dao.SubscribeServiceReference;
@@ -44,7 +48,54 @@ namespace RenderServer
             };
             TransferService.ServerIp = ip;
             hosts.ForEach(h => h.Open());
+            hosts.ForEach(h => h.ChannelDispatchers.ToList().ForEach(d => MendListener(d.Listener)));
             return hosts;
+        }
+
+        /// <summary>
+        /// Mono's net.tcp listener has two races that leave a connecting client waiting forever for the answer to
+        /// its preamble: a connection queued just as the accept loop starts waiting is not signalled, and a new
+        /// connection is dropped when an open channel closes its socket while the listener compares it with them.
+        /// So its wait handles (those already waiting too) are signalled at once when a connection is queued, and
+        /// it keeps no list of open channels (session channels, the only kind these bindings make, need it for
+        /// nothing else).
+        /// </summary>
+        static void MendListener(object listener)
+        {
+            BindingFlags fields = BindingFlags.NonPublic | BindingFlags.Instance;
+            Type type = listener.GetType();
+            for (; type.GetField("accepted_channels", fields) == null; type = listener.GetType())
+                listener = type.GetField("inner_listener", fields).GetValue(listener);
+            FieldInfo handlesField = type.GetField("accept_handles", fields);
+            SignalledHandles handles = new SignalledHandles((ICollection)type.GetField("accepted_clients", fields).GetValue(listener));
+            foreach (ManualResetEvent waiting in (IEnumerable)handlesField.GetValue(listener))
+                handles.Add(waiting);
+            handlesField.SetValue(listener, handles);
+            type.GetField("accepted_channels", fields).SetValue(listener, Activator.CreateInstance(typeof(NoChannels<>).MakeGenericType(type.GetGenericArguments())));
+        }
+
+        class SignalledHandles : SynchronizedCollection<ManualResetEvent>
+        {
+            readonly ICollection queued;
+
+            public SignalledHandles(ICollection queued)
+            {
+                this.queued = queued;
+            }
+
+            protected override void InsertItem(int index, ManualResetEvent item)
+            {
+                base.InsertItem(index, item);
+                if (queued.Count > 0)
+                    item.Set();
+            }
+        }
+
+        class NoChannels<T> : SynchronizedCollection<T>
+        {
+            protected override void InsertItem(int index, T item)
+            {
+            }
         }
 
         static ServiceHost Service(Type service, Type contract, params string[] addresses)
