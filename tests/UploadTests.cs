@@ -73,7 +73,7 @@ namespace NORDENIA.Client.UIManager.Tests
             ClientMainForm main = JobListTests.OpenMain();
             Assert.True(UiDriver.WaitFor(() => Convert.ToInt32(Stat(file.UserFile_Id)) == 1, 30));
             Assert.Equal(content, File.ReadAllBytes(RenderServer.Storage.Archive(file.UserFile_Id)));
-            Assert.False(File.Exists(file.UserFile_ClientPath));
+            Assert.True(UiDriver.WaitFor(() => !File.Exists(file.UserFile_ClientPath), 10));
             main.Close();
         }
 

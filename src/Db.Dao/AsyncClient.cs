@@ -16,9 +16,10 @@ namespace NORDENIA.Db.Dao
         protected void RunAsync(Func<object[]> call, Action<ResultEventArgs> completed, object userState)
         {
             Func<object[]> f = call;
+            Action<ResultEventArgs> deliver = ResultEventArgs.OnCallerContext(completed, userState);
             InvokeAsync((inValues, callback, state) => f.BeginInvoke(callback, state), null,
                 ar => f.EndInvoke(ar),
-                state => { InvokeAsyncCompletedEventArgs a = (InvokeAsyncCompletedEventArgs)state; completed(new ResultEventArgs(a.Results, a.Error, a.Cancelled, a.UserState)); }, userState);
+                state => { InvokeAsyncCompletedEventArgs a = (InvokeAsyncCompletedEventArgs)state; deliver(new ResultEventArgs(a.Results, a.Error, a.Cancelled, a.UserState)); }, userState);
         }
     }
 
@@ -30,9 +31,10 @@ namespace NORDENIA.Db.Dao
         protected void RunAsync(Func<object[]> call, Action<ResultEventArgs> completed, object userState)
         {
             Func<object[]> f = call;
+            Action<ResultEventArgs> deliver = ResultEventArgs.OnCallerContext(completed, userState);
             InvokeAsync((inValues, callback, state) => f.BeginInvoke(callback, state), null,
                 ar => f.EndInvoke(ar),
-                state => { InvokeAsyncCompletedEventArgs a = (InvokeAsyncCompletedEventArgs)state; completed(new ResultEventArgs(a.Results, a.Error, a.Cancelled, a.UserState)); }, userState);
+                state => { InvokeAsyncCompletedEventArgs a = (InvokeAsyncCompletedEventArgs)state; deliver(new ResultEventArgs(a.Results, a.Error, a.Cancelled, a.UserState)); }, userState);
         }
     }
 
@@ -48,6 +50,16 @@ namespace NORDENIA.Db.Dao
 
         protected ResultEventArgs(ResultEventArgs e) : this(e.results, e.Error, e.Cancelled, e.UserState)
         {
+        }
+
+        /// <summary>
+        /// Mono 的 InvokeAsync 在工作线程上直接调用完成回调：像生成的代理一样，把完成事件交给发起调用时的
+        /// SynchronizationContext（UI 线程发起时回到 UI 线程）。
+        /// </summary>
+        internal static Action<ResultEventArgs> OnCallerContext(Action<ResultEventArgs> completed, object userState)
+        {
+            AsyncOperation operation = AsyncOperationManager.CreateOperation(userState);
+            return e => operation.PostOperationCompleted(state => completed((ResultEventArgs)state), e);
         }
 
         protected TValue Get<TValue>(int index)
