@@ -34,7 +34,7 @@ namespace NORDENIA.Client.UIManager.Tests
             return values();
         }
 
-        static void Select(AutoRenderCtrl jobs, string jobName)
+        public static void Select(AutoRenderCtrl jobs, string jobName)
         {
             SkinDataGridView grid = UiDriver.Field<SkinDataGridView>(jobs, "GvSrc");
             grid.ClearSelection();

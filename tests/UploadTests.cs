@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using CCWin.SkinControl;
 using NORDENIA.AppCore;
 using NORDENIA.Db.Dao.TranferServiceReference;
 using Xunit;
@@ -93,6 +94,32 @@ namespace NORDENIA.Client.UIManager.Tests
             Assert.Equal(content, File.ReadAllBytes(RenderServer.Storage.Archive(file.UserFile_Id)));
             // Counted: chunk 5, then the missing 0-4 and chunk 6 (its first send was refused for the gaps).
             Assert.Equal(6 * 65536 + 500, upload.Tran_IntervalData);
+        }
+
+        [Fact]
+        public void StopPausesTheRunningUploadAndKeepsItsChunks()
+        {
+            ServerFixture.SignIn(ServerFixture.NewUser("pw"), "pw");
+            byte[] content = new byte[24 * 1024 * 1024];
+            new Random(5).NextBytes(content);
+            RenderUserFile file = Registered(content, 3);
+            Func<int> stored = () => Directory.GetFiles(RenderServer.Storage.Dir("upload", file.UserFile_Id.ToString())).Length;
+
+            ClientMainForm main = JobListTests.OpenMain();
+            AutoRenderCtrl jobs = JobListTests.Page<AutoRenderCtrl>(main);
+            JobListTests.Column(jobs, "Task_JobName", n => n.Contains("续传"));
+            Assert.True(UiDriver.WaitFor(() => stored() > 0, 30));
+            JobListTests.Select(jobs, "续传");
+            Assert.Equal("确定停止所选任务?", UiDriver.MessageOf(UiDriver.Field<SkinButton>(jobs, "Btn_Stop").PerformClick));
+            Assert.True(UiDriver.WaitFor(() => Convert.ToInt32(Stat(file.UserFile_Id)) == -2, 10));
+            UiDriver.WaitFor(() => false, 1);
+            int chunks = stored();
+            UiDriver.WaitFor(() => false, 2);
+            Assert.Equal(chunks, stored());
+            Assert.True(chunks < 384);
+            Assert.False(File.Exists(RenderServer.Storage.Archive(file.UserFile_Id)));
+            Assert.True(File.Exists(file.UserFile_ClientPath));
+            main.Close();
         }
     }
 }
