@@ -9,7 +9,7 @@ namespace NORDENIA.Client.UIManager
     static class Program
     {
         /// <summary>
-        /// 参数 "目录 任务名" 为启动时要提交渲染的任务。已有客户端在运行时把参数转给它的窗口。
+        /// 参数 "目录 任务名" 为启动时要提交渲染的任务。已有客户端在运行时把参数转给它的窗口，没有参数时把它的窗口提到前面。
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -22,6 +22,8 @@ namespace NORDENIA.Client.UIManager
             {
                 if (AppConfig.AutoRendFile != null)
                     RuningProcess.SendCopyData(running, AppConfig.AutoRendFile);
+                else
+                    RuningProcess.SendMessage(running, 1281, IntPtr.Zero, IntPtr.Zero);
                 return;
             }
 

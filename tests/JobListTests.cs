@@ -78,6 +78,37 @@ namespace NORDENIA.Client.UIManager.Tests
             main.Close();
         }
 
+        /// <summary>Clicks the grid's row as the mouse would.</summary>
+        static void Click(SkinDataGridView grid, int row)
+        {
+            System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(1, row, false);
+            MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+            UiDriver.Raise(grid, "OnMouseDown", at);
+            UiDriver.Raise(grid, "OnMouseUp", at);
+        }
+
+        [Fact]
+        public void ARowClickedOnAShorterPageIsTheOneDeleted()
+        {
+            ServerFixture.SignIn(ServerFixture.NewUser("pw"), "pw");
+            for (int i = 1; i <= 24; i++)
+                ServerFixture.NewJob("job" + i.ToString("D2"), 16, 1);
+            ClientMainForm main = OpenMain();
+            AutoRenderCtrl jobs = Page<AutoRenderCtrl>(main);
+            SkinDataGridView grid = UiDriver.Field<SkinDataGridView>(jobs, "GvSrc");
+            Column(jobs, "Task_JobName", n => n.Count == 20);
+            Click(grid, 5);
+            Assert.Equal("job19", grid.SelectedRows[0].Cells["Task_JobName"].Value);
+
+            UiDriver.Field<SkinButton>(UiDriver.Field<PageHelper>(main, "pageHelper1"), "Next_Bt").PerformClick();
+            Column(jobs, "Task_JobName", n => n.Count == 4);
+            Click(grid, 2);
+            Assert.Equal("job02", grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["Task_JobName"].Value);
+            Assert.Equal("确定删除所选任务?", UiDriver.MessageOf(UiDriver.Field<SkinButton>(jobs, "Btn_Delete").PerformClick));
+            Assert.Equal(new[] { "job04", "job03", "job01" }, Column(jobs, "Task_JobName", n => n.Count == 3));
+            main.Close();
+        }
+
         [Fact]
         public void FiltersSearchAndTheRefreshGuard()
         {

@@ -20,13 +20,17 @@ namespace NORDENIA.ConfigTools
     }
 
     /// <summary>
-    /// 已运行的客户端：再次启动时把参数用 WM_COPYDATA 发给已运行的窗口。
+    /// 已运行的客户端：再次启动时把参数用 WM_COPYDATA 发给已运行的窗口，没有参数时发 1281 让它到前面。
     /// 需要 Windows 的窗口消息；在 Mono 下拿不到别的进程的窗口，于是照常启动。
     /// </summary>
     public class RuningProcess
     {
         [DllImport("user32.dll", CharSet = CharSet.Ansi)]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref COPYDATASTRUCT lParam);
+
+        /// <summary>没有参数的消息，如让已运行的窗口到前面的 1281。</summary>
+        [DllImport("user32.dll")]
+        public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         /// <summary>同名的另一个已运行进程的主窗口，没有时为 IntPtr.Zero。</summary>
         public static IntPtr RunningWindow()

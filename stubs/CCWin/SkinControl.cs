@@ -216,9 +216,22 @@ namespace CCWin.SkinControl
             if (source == null || source == watched)
                 return;
             if (watched != null)
+            {
                 watched.DataSourceChanged -= Rebind;
+                watched.CurrencyManager.MetaDataChanged -= FitPosition;
+            }
             watched = source;
             source.DataSourceChanged += Rebind;
+            source.CurrencyManager.MetaDataChanged += FitPosition;
+        }
+
+        /// <summary>
+        /// New data reaches Mono's CurrencyManager as new metadata first, and the grid then moves to the old
+        /// position, past the end of a shorter list, before the reset that would fit it: fit it first.
+        /// </summary>
+        void FitPosition(object sender, EventArgs e)
+        {
+            ((CurrencyManager)sender).Refresh();
         }
 
         void Rebind(object sender, EventArgs e)

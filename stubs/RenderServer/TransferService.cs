@@ -137,8 +137,9 @@ namespace RenderServer
 
         /// <summary>
         /// Stores the chunk "current-start-end-total". A combine request first checks its block for gaps (missflag).
-        /// Once every chunk is stored the archive is assembled and the file and its job are marked uploaded; chunks
-        /// still arriving for an assembled file are acknowledged. A file deleted or not yet packed takes none.
+        /// Every worker sends its block's end chunk last, so only then can the file be complete: once every chunk is
+        /// stored the archive is assembled and the file and its job are marked uploaded; chunks still arriving for an
+        /// assembled file are acknowledged. A file deleted or not yet packed takes none.
         /// </summary>
         public bool FileBlockUpload(string position, bool combine, byte[] chunk, int userFileId, out bool missflag)
         {
@@ -156,6 +157,8 @@ namespace RenderServer
                 missflag = true;
                 return false;
             }
+            if (p[0] != p[2])
+                return true;
             lock (string.Intern("upload" + userFileId))
             {
                 if (MissingBlockFileUpload(0, p[3] - 1, userFileId).Length == 0 && !File.Exists(Storage.Archive(userFileId)))
