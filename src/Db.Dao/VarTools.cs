@@ -79,13 +79,16 @@ namespace NORDENIA.Db.Dao
             callbackChannels[context] = proxy;
         }
 
-        /// <summary>回调中关闭送来这次回调的双工代理（在另一线程上关闭，不阻塞回调）。</summary>
+        /// <summary>
+        /// 回调中结束送来这次回调的双工代理（在另一线程上，不阻塞回调）。服务器已用完这条通道，故中断即可：
+        /// Mono 的双工代理 Close 总要等满关闭超时，再抛出 TimeoutException。
+        /// </summary>
         public void CloseCurrntChannel()
         {
             OperationContext context = OperationContext.Current;
             ICommunicationObject proxy;
             if (context != null && context.InstanceContext != null && callbackChannels.TryRemove(context.InstanceContext, out proxy))
-                ThreadPool.QueueUserWorkItem(state => CloseProxy(proxy));
+                ThreadPool.QueueUserWorkItem(state => proxy.Abort());
         }
 
         /// <summary>结束本程序启动的、参数中含有 path 的 procName 进程。</summary>
