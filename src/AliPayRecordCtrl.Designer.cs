@@ -17,6 +17,7 @@ namespace NORDENIA.Client.UIManager
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -31,8 +32,8 @@ namespace NORDENIA.Client.UIManager
             this.skinLabel2 = new CCWin.SkinControl.SkinLabel();
             this.End_Time = new System.Windows.Forms.DateTimePicker();
             this.skinButton2 = new CCWin.SkinControl.SkinButton();
-            this.imageList = new System.Windows.Forms.ImageList();
-            this.RowOp_ContextMenuStrip = new CCWin.SkinControl.SkinContextMenuStrip();
+            this.imageList = new System.Windows.Forms.ImageList(this.components);
+            this.RowOp_ContextMenuStrip = new CCWin.SkinControl.SkinContextMenuStrip(this.components);
             this.menu_start = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_stop = new System.Windows.Forms.ToolStripMenuItem();
             this.menu_del = new System.Windows.Forms.ToolStripMenuItem();

@@ -85,10 +85,10 @@ namespace NORDENIA.Client.UIManager
                 return;
             };
             // Records timestamped on the end day itself are kept by running the upper bound to
-            // midnight after End_Time. For example, an end of 2024-03-31 compares against
-            // 2024-04-01 00:00, so the whole last day is included.
+            // midnight after End_Time, exclusive. For example, an end of 2024-03-31 compares
+            // against 2024-04-01 00:00, so the whole last day is included and that midnight is not.
             mSql = "Costrecord_NotifyTime >= str_to_date('" + Start_Time.Value.ToString("yyyy-MM-dd") + "','%Y-%m-%d') "
-                + "and Costrecord_NotifyTime<=date_add(str_to_date('" + End_Time.Value.ToString("yyyy-MM-dd") + "','%Y-%m-%d'), INTERVAL 1 day) ";
+                + "and Costrecord_NotifyTime<date_add(str_to_date('" + End_Time.Value.ToString("yyyy-MM-dd") + "','%Y-%m-%d'), INTERVAL 1 day) ";
             mSql = mSql + " AND Costrecord_UserName  ='" + EscapeSqlLiteral(AppConfig.UserName) + "'";
            
             // The query string must be set before GetLimitDataRemote reloads, so the first page

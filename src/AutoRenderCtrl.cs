@@ -268,10 +268,10 @@ namespace NORDENIA.Client.UIManager
                 this.SearchTime = DateTime.Now;
                 if (this.combo_kind.SelectedItem != null)
                 {
-                    // The whole constant where-clause is rebuilt, user restriction included, so
-                    // changing the kind never drops the per-user filter. The trailing " AND " lets
-                    // the base class append its own condition.
-                    string str = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + ((ListItemData) this.combo_kind.SelectedItem).ID + " AND ";
+                    // The whole constant where-clause is rebuilt, user restriction and name search
+                    // included, so changing the kind drops neither. The trailing " AND " lets the
+                    // base class append its own condition.
+                    string str = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + ((ListItemData) this.combo_kind.SelectedItem).ID + " AND " + this.SearchStr + " AND ";
                     base.ConstWhere = str;
                     base.GetLimitDataRemote();
                 }

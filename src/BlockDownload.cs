@@ -1,6 +1,7 @@
 using NORDENIA.ConfigTools;
 using NORDENIA.Db.Dao;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -123,6 +124,9 @@ namespace NORDENIA.Client.UIManager
         /// </summary>
         private void ServiceProxy_BlockDownLoadCompleted(object sender, NORDENIA.Db.Dao.DownloadServiceReference.BlockDownLoadCompletedEventArgs e)
         {
+            // A request still pending on a proxy that a resume has replaced answers nothing here.
+            if (sender != serviceProxy)
+                return;
             try
             {
                 if (e.Error == null)
@@ -357,9 +361,10 @@ namespace NORDENIA.Client.UIManager
 
         /// <summary>
         /// Holds every chunk of the file in memory until FinishDown writes them out. Each key is
-        /// written by only one worker, because the worker ranges do not overlap.
+        /// written by only one worker, because the worker ranges do not overlap, but the workers
+        /// write and check their ranges on different threads at once.
         /// </summary>
-        public Dictionary<int, byte[]> buffer_dic = new Dictionary<int, byte[]>();
+        public ConcurrentDictionary<int, byte[]> buffer_dic = new ConcurrentDictionary<int, byte[]>();
 
 
         public MutilDownloadFileInfo(string filename, string downloaddir, int taskid, string serverip, VarTools.DownloadFileType downloadfiletype, Action<MutilDownloadFileInfo> Complete_Action)
@@ -530,7 +535,7 @@ namespace NORDENIA.Client.UIManager
         /// <summary>
         /// Runs for each worker that finishes, and the lock makes sure the file is written at most
         /// once. The write happens off the calling thread, and Completed is set only after the
-        /// write.
+        /// write; a failed write sets Failed and is logged.
         /// </summary>
         public void FinishDown()
         {
@@ -550,19 +555,27 @@ namespace NORDENIA.Client.UIManager
 
                     Action bt = () =>
                     {
-                        using (System.IO.FileStream sFile = new System.IO.FileStream(DownLoadDir + System.IO.Path.DirectorySeparatorChar + DownLoadFileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                        try
                         {
-                            // Keys are written in ascending order, so the file bytes follow chunk
-                            // order.
-                            var tempdatalist = buffer_dic.OrderBy(kv => kv.Key);
-                            tempdatalist.ToList().ForEach(kv =>
+                            using (System.IO.FileStream sFile = new System.IO.FileStream(DownLoadDir + System.IO.Path.DirectorySeparatorChar + DownLoadFileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
                             {
-                                sFile.Write(kv.Value, 0, kv.Value.Length);
-                            });
+                                // Keys are written in ascending order, so the file bytes follow chunk
+                                // order.
+                                var tempdatalist = buffer_dic.OrderBy(kv => kv.Key);
+                                tempdatalist.ToList().ForEach(kv =>
+                                {
+                                    sFile.Write(kv.Value, 0, kv.Value.Length);
+                                });
+                            }
+                            m_UploadStauts = MutilDownloadFileInfo.UploadStatusType.Completed;
+                            if (CompleteAction != null)
+                                CompleteAction(this);
                         }
-                        m_UploadStauts = MutilDownloadFileInfo.UploadStatusType.Completed;
-                        if (CompleteAction != null)
-                            CompleteAction(this);
+                        catch (Exception ex)
+                        {
+                            m_UploadStauts = MutilDownloadFileInfo.UploadStatusType.Failed;
+                            NORDENIA.ConfigTools.LogHelper.WriteLog(ex.Message, ex);
+                        }
                     };
                     bt.BeginInvoke(null, null);
                 }

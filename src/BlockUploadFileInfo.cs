@@ -70,7 +70,7 @@ namespace NORDENIA.Client.UIManager
                     return;
 
                 InitServerProxy();
-                BeginUpload(false);
+                BeginUpload(CurrentFileContextIndex == End_FileContextIndex);
             }
             catch (Exception ex)
             {
@@ -90,6 +90,9 @@ namespace NORDENIA.Client.UIManager
 
         private void ServiceProxy_FileBlockUploadCompleted(object sender, NORDENIA.Db.Dao.UploadServiceReference.FileBlockUploadCompletedEventArgs e)
         {
+            // A request still pending on a proxy that a resume has replaced answers nothing here.
+            if (sender != serviceProxy)
+                return;
             try
             {
                 if (e.Error != null)
@@ -176,6 +179,8 @@ namespace NORDENIA.Client.UIManager
 
         private void ServiceProxy_MissingBlockFileUploadCompleted(object sender, NORDENIA.Db.Dao.UploadServiceReference.MissingBlockFileUploadCompletedEventArgs e)
         {
+            if (sender != serviceProxy)
+                return;
             try
             {
                 if (e.Error != null)
@@ -195,7 +200,7 @@ namespace NORDENIA.Client.UIManager
                             MissList.Add((int)End_FileContextIndex);
                         
                         CurrentMissingIndex = 0;
-                        BeginUpload(false, MutilUploadFileInfo.UploadStatusType.Missing);
+                        BeginUpload(CurrentMissingIndex == MissList.Count - 1, MutilUploadFileInfo.UploadStatusType.Missing);
                     }
                 }
             }

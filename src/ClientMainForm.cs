@@ -99,10 +99,12 @@ namespace NORDENIA.Client.UIManager
         {
             if (AppConfig.AutoRendFile != null && AppConfig.AutoRendFile != "")
             {
-                // The value must hold the file path before the first space and the job name after
-                // it. Without a space the [1] index throws, and any text after a second space is
+                // The value holds the file path before the last space and the job name after it,
+                // so the path may contain spaces. A value without a space names no job and is
                 // dropped.
-                AutoRend(AppConfig.AutoRendFile.Split(' ')[0], AppConfig.AutoRendFile.Split(' ')[1]);
+                int sep = AppConfig.AutoRendFile.LastIndexOf(' ');
+                if (sep > 0)
+                    AutoRend(AppConfig.AutoRendFile.Substring(0, sep), AppConfig.AutoRendFile.Substring(sep + 1));
                 AppConfig.AutoRendFile = null;//自动渲染文件只进入客户端激活一次
             }
 
@@ -240,7 +242,8 @@ namespace NORDENIA.Client.UIManager
                         cds = (COPYDATASTRUCT)m.GetLParam(t);
 
                         // lpData uses the same "path name" format as AutoRendFile.
-                        AutoRend(cds.lpData.Split(' ')[0], cds.lpData.Split(' ')[1]);
+                        SetAutoRend(cds.lpData);
+                        LoadAutoRend();
 
                         break;
                     // Both handled cases skip base.DefWndProc.

@@ -77,9 +77,9 @@ namespace NORDENIA.Client.UIManager
 
                 string password = PasswdTxtB.SkinTxt.Text;
                 // Saved-password mode sends a null password instead of the box text. This happens
-                // when auto-login is checked, or when remember is checked and resetPasswd is still
-                // set because nothing has been typed since the saved entry was loaded.
-                if (autologincheck.Checked)
+                // when auto-login or remember is checked and resetPasswd is still set because
+                // nothing has been typed since the saved entry was loaded.
+                if (autologincheck.Checked && resetPasswd)
                     password = null;
                 else if (checkBoxRememberPwd.Checked && resetPasswd)
                     password = null;
@@ -386,6 +386,7 @@ namespace NORDENIA.Client.UIManager
         {
             this.UserNameTxtB.SkinTxt.Text = "";
             this.menuStripId.Items.Clear();
+            this.menuStripId.Tag = null;
             // Reading with default "0" means a missing count clears nothing. Auto-Login entries
             // are kept.
             int x = Convert.ToInt32(ini.IniReadvalue("UserList", "UserCount", "0"));

@@ -192,7 +192,9 @@ namespace NORDENIA.Client.UIManager
                 }
                 catch (Exception e)
                 {
-                    // An unreadable file leaves File_Context empty or as it was before.
+                    // An unreadable file leaves File_Context empty or as it was before; the
+                    // failure is logged, since no block exists yet to carry the status.
+                    LogHelper.WriteLog(e.Message, e);
                     SetBlockStatu(UploadStatusType.Failed);
                     return;
                 }

@@ -55,8 +55,10 @@ namespace NORDENIA.Client.UIManager
         {
             Enabled = true;
             StartInternal();
-            // Elapsed is subscribed here on every call, so calling Start twice adds a second
-            // handler to the same timer.
+            // Each Start takes a new timer, so calling Start again does not add a second handler
+            // to the same timer.
+            timer.Dispose();
+            timer = new System.Timers.Timer();
             timer.Enabled = false;
             timer.Interval = C_HeartbeatInterval;
             timer.Elapsed += new ElapsedEventHandler((s, ie) =>
@@ -77,7 +79,9 @@ namespace NORDENIA.Client.UIManager
                 }
                 catch (Exception ex)
                 {
-                    LogHelper.WriteLog(ex.Message, ex);
+                    // A call that fails at once counts as a failed heartbeat and turns the timer
+                    // back on.
+                    AsyncCompletedAction(ex);
                 }
                 finally
                 {
@@ -125,6 +129,10 @@ namespace NORDENIA.Client.UIManager
                 catch (Exception ex)
                 {
                     LogHelper.WriteLog(ex.Message, ex);
+                    // No subscription: the next tick builds the proxy again.
+                    Close();
+                    _Proxy = null;
+                    timer.Enabled = true;
                 }
             }
         }

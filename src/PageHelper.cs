@@ -146,7 +146,7 @@ namespace NORDENIA.Client.UIManager
         {
             TextBox txt = sender as TextBox;
             int page;
-            if (!int.TryParse(txt.Text, out page) || page < 0 || page > Total_Pages)
+            if (!int.TryParse(txt.Text, out page) || page < 1 || page > Total_Pages)
                 e.Cancel = true;
         }
 

@@ -33,12 +33,13 @@ namespace NORDENIA.Client.UIManager
         {
             SetSBTCodeBack();
             SetRegBack();
-            // The timer runs for the whole life of the form, even while CodeCount is hidden. The
-            // hidden value keeps cycling down to 0 and back to 120 until a code is sent.
+            // The timer runs until the form closes, even while CodeCount is hidden. The hidden
+            // value keeps cycling down to 0 and back to 120 until a code is sent.
             countTimer.Tick += new EventHandler(Timer_Tick);
             countTimer.Interval = 1000;
             countTimer.Start();
             countTimer.Enabled = true;
+            this.FormClosed += (s, args) => countTimer.Dispose();
         }
 
         private void Timer_Tick(object sender, EventArgs e)
@@ -61,10 +62,12 @@ namespace NORDENIA.Client.UIManager
             Bitmap normlBitmap = new Bitmap(SBT_Code.Width, SBT_Code.Height);
             Graphics normlGraph = Graphics.FromImage(normlBitmap);
             normlGraph.Clear(Color.Gainsboro);
+            normlGraph.Dispose();
             SBT_Code.NormlBack = normlBitmap;
             Bitmap mouseBitmap = new Bitmap(SBT_Code.Width, SBT_Code.Height);
             Graphics mouseGraph = Graphics.FromImage(mouseBitmap);
             mouseGraph.Clear(Color.CornflowerBlue);
+            mouseGraph.Dispose();
             SBT_Code.MouseBack = mouseBitmap;
             // The hover and pressed states share one bitmap, so both look the same.
             SBT_Code.DownBack = mouseBitmap;
@@ -78,10 +81,12 @@ namespace NORDENIA.Client.UIManager
             Bitmap normlBitmap = new Bitmap(BTN_Register.Width, BTN_Register.Height);
             Graphics normlGraph = Graphics.FromImage(normlBitmap);
             normlGraph.Clear(Color.CornflowerBlue);
+            normlGraph.Dispose();
             BTN_Register.NormlBack = normlBitmap;
             Bitmap mouseBitmap = new Bitmap(BTN_Register.Width, BTN_Register.Height);
             Graphics mouseGraph = Graphics.FromImage(mouseBitmap);
             mouseGraph.Clear(Color.MediumPurple);
+            mouseGraph.Dispose();
             BTN_Register.MouseBack = mouseBitmap;
             BTN_Register.DownBack = mouseBitmap;
         }
@@ -167,9 +172,12 @@ namespace NORDENIA.Client.UIManager
             else
                 ctrl.Tag = true;
 
-            // The confirmation is compared untrimmed with the password, and only when the
-            // confirmation box is validated. Editing the password afterwards does not clear the
-            // confirmation's flag.
+            // A password that no longer matches the confirmation clears the confirmation's flag.
+            if (parentname == "User_Passwd" && ctrl.Text != this.TB_PassWdConFm.SkinTxt.Text)
+                this.TB_PassWdConFm.SkinTxt.Tag = false;
+
+            // The confirmation is compared untrimmed with the password when the confirmation box
+            // is validated.
             if (parentname == "TB_PassWdConFm")
             {
                 if(ctrl.Text != this.User_Passwd.SkinTxt.Text)
@@ -256,6 +264,7 @@ namespace NORDENIA.Client.UIManager
 
         private void UserClient_DoSendMsmCodeCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            VarTools.Instance.CloseProxy(sender as UserServiceClient);
         }
 
         private void UserClient_DoValidatePhoneCompleted(object sender, DoValidatePhoneCompletedEventArgs e)
@@ -265,6 +274,7 @@ namespace NORDENIA.Client.UIManager
                 if (e.Error != null)
                 {
                     LogHelper.WriteLog(e.Error.Message, e.Error);
+                    VarTools.Instance.CloseProxy(sender as UserServiceClient);
                     return;
                 }
                 bool result = e.Result;
@@ -280,6 +290,7 @@ namespace NORDENIA.Client.UIManager
                 }
                 else
                 {
+                    VarTools.Instance.CloseProxy(sender as UserServiceClient);
                     MessageBox.Show("手机号码已注册！");
                 }
             }

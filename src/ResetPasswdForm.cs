@@ -44,12 +44,13 @@ namespace NORDENIA.Client.UIManager
             countTimer.Interval = 1000;
             countTimer.Start();
             countTimer.Enabled = true;
+            this.FormClosed += (s, args) => countTimer.Dispose();
         }
 
         /// <summary>
-        /// Runs every second from form load, even while CodeCount is hidden, so CodeCount.Text must
-        /// always hold an integer. After a successful send it restarts at "120", so the send button
-        /// returns after 120 ticks of 1000 ms, about two minutes.
+        /// Runs every second from form load until the form closes, even while CodeCount is hidden,
+        /// so CodeCount.Text must always hold an integer. After a successful send it restarts at
+        /// "120", so the send button returns after 120 ticks of 1000 ms, about two minutes.
         /// </summary>
         private void Timer_Tick(object sender, EventArgs e)
         {
@@ -71,11 +72,13 @@ namespace NORDENIA.Client.UIManager
             Bitmap normlBit = new Bitmap(SBT_Code.Width, SBT_Code.Height);
             Graphics normlGraphics = Graphics.FromImage(normlBit);
             normlGraphics.Clear(Color.Gainsboro);
+            normlGraphics.Dispose();
             SBT_Code.NormlBack = normlBit;
 
             Bitmap mouseBit = new Bitmap(SBT_Code.Width, SBT_Code.Height);
             Graphics mouseGraphics = Graphics.FromImage(mouseBit);
             mouseGraphics.Clear(Color.CornflowerBlue);
+            mouseGraphics.Dispose();
 
             SBT_Code.MouseBack = mouseBit;
             SBT_Code.DownBack = mouseBit;
@@ -86,11 +89,13 @@ namespace NORDENIA.Client.UIManager
             Bitmap normlBit = new Bitmap(BTN_Register.Width, BTN_Register.Height);
             Graphics normlGraphics = Graphics.FromImage(normlBit);
             normlGraphics.Clear(Color.CornflowerBlue);
+            normlGraphics.Dispose();
             BTN_Register.NormlBack = normlBit;
 
             Bitmap mouseBit = new Bitmap(BTN_Register.Width, BTN_Register.Height);
             Graphics mouseGraphics = Graphics.FromImage(mouseBit);
             mouseGraphics.Clear(Color.MediumPurple);
+            mouseGraphics.Dispose();
 
             BTN_Register.MouseBack = mouseBit;
             BTN_Register.DownBack = mouseBit;
@@ -179,8 +184,11 @@ namespace NORDENIA.Client.UIManager
             {
                 ctrl.Tag = true;
 
-                // Compared only when the confirm box validates; editing the password later leaves
-                // its Tag unchanged.
+                // A password that no longer matches the confirmation clears the confirm box's Tag.
+                if (parentname == "User_Passwd" && ctrl.Text != TB_PassWdConFm.SkinTxt.Text)
+                    TB_PassWdConFm.SkinTxt.Tag = false;
+
+                // The confirm box is compared with the password when it validates.
                 if (parentname == "TB_PassWdConFm")
                 {
                     if (ctrl.Text != User_Passwd.SkinTxt.Text)
@@ -307,6 +315,7 @@ namespace NORDENIA.Client.UIManager
                 // Cleared in every case so a failed or throwing request does not block later
                 // sends.
                 sendFlag = false;
+                Db.Dao.VarTools.Instance.CloseProxy(sender as NORDENIA.Db.Dao.UserServiceReference.UserServiceClient);
             }
         }
 

@@ -79,12 +79,15 @@ namespace NORDENIA.Client.UIManager
                         //显示
                         Image img1 = null;
                         // A failed fetch leaves its stream null, and the window then shows only
-                        // the other image.
+                        // the other image. The images are copied, since the streams are closed
+                        // below while the window still paints them.
                         if (RenderScreen.stream != null)
-                            img1 = Image.FromStream(RenderScreen.stream);
+                            using (Image shot = Image.FromStream(RenderScreen.stream))
+                                img1 = new Bitmap(shot);
                         Image img2 = null;
                         if (ProcesssScreen.stream != null)
-                            img2 = Image.FromStream(ProcesssScreen.stream);
+                            using (Image shot = Image.FromStream(ProcesssScreen.stream))
+                                img2 = new Bitmap(shot);
                         ScreenView sv = new ScreenView(img1, img2);
                         sv.Show();
                         //释放流
@@ -95,6 +98,8 @@ namespace NORDENIA.Client.UIManager
                 catch (Exception e)
                 {
                     LogHelper.WriteLog(e.Message, e);
+                    RenderScreen.DisposeStream();
+                    ProcesssScreen.DisposeStream();
                 }
             }
         }

@@ -223,6 +223,7 @@ namespace NORDENIA.Client.UIManager
 
         private void ServiceProxy_UploadRenderJobXmlCompleted(object sender, UploadRenderJobXmlCompletedEventArgs e)
         {
+            VarTools.Instance.CloseProxy(sender as ICommunicationObject);
             if (e.Error == null)
             {
                 if (e.IsSuccessed)
@@ -235,10 +236,12 @@ namespace NORDENIA.Client.UIManager
 
                     this.usercallback.RefreshTaskCallBack(true, "");
 
-                    // Compression starts only after the server has accepted the job; failures with
-                    // no error but no success are dropped silently.
+                    // Compression starts only after the server has accepted the job; a job it
+                    // refuses without an error is logged.
                     CompressFile(e.File_Path, e.Result, e.File_ServerIp);
                 }
+                else
+                    LogHelper.WriteLog(this.GetType(), "=====UploadRenderJobXml refused=====" + e.File_Path);
             }
             else
             {
@@ -283,7 +286,8 @@ namespace NORDENIA.Client.UIManager
                     };
                     // Registered before compressing so the timeout timer can later retry the
                     // upload step for this file.
-                    Compress_List.Add(compress_info);
+                    lock (Compress_List)
+                        Compress_List.Add(compress_info);
 
                     bool compressResult = CommandTools.Instance.RunProcess(AppDomain.CurrentDomain.BaseDirectory + Path.DirectorySeparatorChar + "7z.exe",
                       "a -t7z \"" + zipfilename + "\" \"" + filepath + "*\" -mx=9 -m0=LZMA -mmt -r -p" + AppMainConfig.GetConfigStr("7Z_PASSWD"));
@@ -305,7 +309,8 @@ namespace NORDENIA.Client.UIManager
                         if (File.Exists(zipfilename))
                             File.Delete(zipfilename);
 
-                        Compress_List.Remove(compress_info);
+                        lock (Compress_List)
+                            Compress_List.Remove(compress_info);
                     }
                 }
                 else
@@ -334,7 +339,8 @@ namespace NORDENIA.Client.UIManager
                 compressinfo.finishflag = true;
 
                 if (issucces && uploadfile != null)
-                    Compress_List.Remove(compressinfo);
+                    lock (Compress_List)
+                        Compress_List.Remove(compressinfo);
             }
         }
 
@@ -526,8 +532,11 @@ namespace NORDENIA.Client.UIManager
 
         private void DoTimeOutCompress()
         {
-
-            Compress_List.ForEach(compressinfo =>
+            // Compression threads add and remove entries meanwhile: go through a copy.
+            List<CompressInfo> compressing;
+            lock (Compress_List)
+                compressing = Compress_List.ToList();
+            compressing.ForEach(compressinfo =>
             {
                 if (compressinfo.finishflag)
                 {
@@ -622,6 +631,7 @@ namespace NORDENIA.Client.UIManager
 
         private void ServiceProxy_GetUploadFilesCompleted(object sender, GetUploadFilesCompletedEventArgs e)
         {
+            VarTools.Instance.CloseProxy(sender as ICommunicationObject);
             try
             {
                 if (e.Error == null)

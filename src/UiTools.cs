@@ -24,7 +24,7 @@ namespace NORDENIA.Client.UIManager
             string checkfield = "";
             foreach (DataGridViewColumn col in gv.Columns)
             {
-                if (col.DataPropertyName.ToUpper().StartsWith(tableprefix.ToUpper()) && !checkfield.Contains("," + col.DataPropertyName))
+                if (col.DataPropertyName.ToUpper().StartsWith(tableprefix.ToUpper()) && !(checkfield + ",").Contains("," + col.DataPropertyName + ","))
                     checkfield = checkfield + "," + col.DataPropertyName;
             }
 

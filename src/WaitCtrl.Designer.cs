@@ -17,6 +17,8 @@ namespace NORDENIA.Client.UIManager
             {
                 components.Dispose();
             }
+            if (disposing)
+                waitform.Dispose();
             base.Dispose(disposing);
         }
 

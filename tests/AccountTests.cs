@@ -58,6 +58,14 @@ namespace NORDENIA.Client.UIManager.Tests
             // A password login elsewhere gives the account a new machine id: the saved one no longer passes.
             RenderServer.Db.Execute("UPDATE RENDER_USER SET User_Guid='other' WHERE User_Name=@p0", name);
             Assert.False(new LoginForm(1).AutoLogin());
+
+            // A new name with 自动登录 ticked on its first sign-in sends the typed password.
+            string other = ServerFixture.NewUser("secret3");
+            LoginForm first = ShownLogin(other, "secret3");
+            UiDriver.Field<SkinCheckBox>(first, "autologincheck").Checked = true;
+            Assert.Null(UiDriver.MessageOf(UiDriver.Field<SkinButton>(first, "btLogin").PerformClick));
+            Assert.True(new LoginForm(1).AutoLogin());
+            Assert.Equal(other, AppConfig.UserName);
         }
     }
 }

@@ -73,20 +73,29 @@ namespace NORDENIA.Client.UIManager.Tests
             int job = ServerFixture.NewJob("渲染中", 8, 1);
             RenderServer.Db.Execute("UPDATE RENDER_TASK SET Task_MainIp='127.0.0.1' WHERE Task_Id=@p0", job);
             string screens = RenderServer.Storage.Dir("screens", TaskName(job));
-            new Bitmap(64, 48).Save(Path.Combine(screens, "1.png"), ImageFormat.Png);
-            new Bitmap(32, 24).Save(Path.Combine(screens, "2.png"), ImageFormat.Png);
+            File.WriteAllText(Path.Combine(screens, "1.png"), "not yet written");
+            File.WriteAllText(Path.Combine(screens, "2.png"), "not yet written");
 
             ClientMainForm main = JobListTests.OpenMain();
             AutoRenderCtrl jobs = JobListTests.Page<AutoRenderCtrl>(main);
             JobListTests.Column(jobs, "Screen_Shot", s => s.Contains("截屏"));
             SkinDataGridView grid = UiDriver.Field<SkinDataGridView>(jobs, "GvSrc");
             grid.CurrentCell = grid.Rows[0].Cells["Screen_Shot"];
-            ScreenView view = null;
-            Assert.Null(UiDriver.MessageOf(() =>
+            Func<int, ScreenView> shoot = seconds =>
             {
-                UiDriver.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(grid.Columns["Screen_Shot"].Index, 0));
-                view = UiDriver.WaitFor(() => Application.OpenForms.OfType<ScreenView>().FirstOrDefault(), 20);
-            }));
+                ScreenView shown = null;
+                Assert.Null(UiDriver.MessageOf(() =>
+                {
+                    UiDriver.Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(grid.Columns["Screen_Shot"].Index, 0));
+                    shown = UiDriver.WaitFor(() => Application.OpenForms.OfType<ScreenView>().FirstOrDefault(), seconds);
+                }));
+                return shown;
+            };
+            // Images that cannot be read show nothing; the next screenshot shows the new ones.
+            Assert.Null(shoot(5));
+            new Bitmap(64, 48).Save(Path.Combine(screens, "1.png"), ImageFormat.Png);
+            new Bitmap(32, 24).Save(Path.Combine(screens, "2.png"), ImageFormat.Png);
+            ScreenView view = shoot(20);
             Assert.NotNull(view);
             Assert.Equal(new Size(64, 48), UiDriver.Field<SkinPictureBox>(view, "skinPictureBox1").Image.Size);
             Assert.Equal(new Size(32, 24), UiDriver.Field<SkinPictureBox>(view, "skinPictureBox2").Image.Size);

@@ -144,7 +144,21 @@ namespace NORDENIA.Client.UIManager.Tests
             UiDriver.Raise(search, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.Equal(new[] { "O'Hara" }, Column(jobs, "Task_JobName", n => n.Count == 1));
             Assert.Equal("亲，刷新太频繁了！", UiDriver.MessageOf(UiDriver.Field<SkinButton>(jobs, "skinButton1").PerformClick));
+
+            // A kind chosen after a search keeps the search.
+            LaterOn(jobs);
+            kind.SelectedIndex = 1;
+            Assert.Empty(Column(jobs, "Task_JobName", n => !n.Contains("O'Hara")));
             main.Close();
+        }
+
+        [Fact]
+        public void FieldListKeepsAColumnWhoseNameStartsAnother()
+        {
+            SkinDataGridView grid = new SkinDataGridView();
+            foreach (string field in new[] { "Task_CostAll", "Task_Cost", "Other_Id", "Task_Cost" })
+                grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = field });
+            Assert.Equal(",Task_CostAll,Task_Cost", UiTools.GetFieldByGrid(grid, "TASK"));
         }
 
         [Fact]

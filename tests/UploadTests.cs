@@ -28,7 +28,12 @@ namespace NORDENIA.Client.UIManager.Tests
         public void StartWithAJobPacksAndUploadsTheFolder()
         {
             ServerFixture.SignIn(ServerFixture.NewUser("pw"), "pw");
-            string folder = Temp("scene") + "/";
+            // A start value without a job name submits nothing, and the window opens.
+            AppConfig.AutoRendFile = Temp("scene") + "/";
+            JobListTests.OpenMain().Close();
+            Assert.Null(AppConfig.AutoRendFile);
+
+            string folder = Temp("my scene") + "/";
             File.WriteAllText(folder + "render.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><Job><Frames>1-5</Frames></Job>");
             byte[] scene = new byte[300000];
             new Random(1).NextBytes(scene);
@@ -75,6 +80,19 @@ namespace NORDENIA.Client.UIManager.Tests
             Assert.True(UiDriver.WaitFor(() => Convert.ToInt32(Stat(file.UserFile_Id)) == 1, 30));
             Assert.Equal(content, File.ReadAllBytes(RenderServer.Storage.Archive(file.UserFile_Id)));
             Assert.True(UiDriver.WaitFor(() => !File.Exists(file.UserFile_ClientPath), 10));
+            main.Close();
+        }
+
+        [Fact]
+        public void BlocksOfOneChunkAreCombined()
+        {
+            ServerFixture.SignIn(ServerFixture.NewUser("pw"), "pw");
+            byte[] content = new byte[2 * 65536 + 100];
+            new Random(6).NextBytes(content);
+            RenderUserFile file = Registered(content, 3);
+            ClientMainForm main = JobListTests.OpenMain();
+            Assert.True(UiDriver.WaitFor(() => Convert.ToInt32(Stat(file.UserFile_Id)) == 1, 30));
+            Assert.Equal(content, File.ReadAllBytes(RenderServer.Storage.Archive(file.UserFile_Id)));
             main.Close();
         }
 

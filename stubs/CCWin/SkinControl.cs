@@ -292,6 +292,8 @@ namespace CCWin.SkinControl
 
     public class SkinContextMenuStrip : ContextMenuStrip
     {
+        public SkinContextMenuStrip() { }
+        public SkinContextMenuStrip(System.ComponentModel.IContainer container) : base(container) { }
         public Color Arrow { get; set; }
         public Color Back { get; set; }
         public int BackRadius { get; set; }

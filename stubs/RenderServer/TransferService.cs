@@ -136,10 +136,10 @@ namespace RenderServer
         }
 
         /// <summary>
-        /// Stores the chunk "current-start-end-total". A combine request first checks its block for gaps (missflag).
-        /// Every worker sends its block's end chunk last, so only then can the file be complete: once every chunk is
-        /// stored the archive is assembled and the file and its job are marked uploaded; chunks still arriving for an
-        /// assembled file are acknowledged. A file deleted or not yet packed takes none.
+        /// Stores the chunk "current-start-end-total". A combine request (each worker's last: its block's end chunk)
+        /// first checks its block for gaps (missflag); once every chunk is stored it assembles the archive and marks
+        /// the file and its job uploaded. Chunks still arriving for an assembled file are acknowledged. A file
+        /// deleted or not yet packed takes none.
         /// </summary>
         public bool FileBlockUpload(string position, bool combine, byte[] chunk, int userFileId, out bool missflag)
         {
@@ -157,7 +157,7 @@ namespace RenderServer
                 missflag = true;
                 return false;
             }
-            if (p[0] != p[2])
+            if (!combine)
                 return true;
             lock (string.Intern("upload" + userFileId))
             {
