@@ -7,6 +7,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
 using NORDENIA.Db.Dao.TranferServiceReference;
 using NORDENIA.Db.Dao.UploadServiceReference;
 
@@ -144,7 +145,8 @@ namespace RenderServer
         public bool FileBlockUpload(string position, bool combine, byte[] chunk, int userFileId, out bool missflag)
         {
             missflag = false;
-            long[] p = position.Split('-').Select(long.Parse).ToArray();
+            // A worker whose range is empty (fewer chunks than workers) sends an end of -1: "0-0--1-2".
+            long[] p = Regex.Match(position, @"^(-?\d+)-(-?\d+)-(-?\d+)-(-?\d+)$").Groups.Cast<Group>().Skip(1).Select(g => long.Parse(g.Value)).ToArray();
             object stat = Db.Scalar("SELECT UserFile_StatId FROM RENDER_USERFILE WHERE UserFile_Id=@p0", userFileId);
             if (stat == null || Convert.ToInt32(stat) < 0)
                 return false;
