@@ -115,7 +115,7 @@ namespace NORDENIA.Client.UIManager.Tests
         }
 
         [Fact]
-        public void StopPausesTheRunningUploadAndKeepsItsChunks()
+        public void StopPausesTheRunningUploadAndStartResumesIt()
         {
             ServerFixture.SignIn(ServerFixture.NewUser("pw"), "pw");
             byte[] content = new byte[24 * 1024 * 1024];
@@ -137,6 +137,16 @@ namespace NORDENIA.Client.UIManager.Tests
             Assert.True(chunks < 384);
             Assert.False(File.Exists(RenderServer.Storage.Archive(file.UserFile_Id)));
             Assert.True(File.Exists(file.UserFile_ClientPath));
+
+            // 开始 resumes the paused upload, and a second 停止 pauses it again.
+            Assert.Equal("确定开始所选任务?", UiDriver.MessageOf(UiDriver.Field<SkinButton>(jobs, "Btn_Start").PerformClick));
+            Assert.True(UiDriver.WaitFor(() => stored() > chunks + 24, 30));
+            Assert.Equal("确定停止所选任务?", UiDriver.MessageOf(UiDriver.Field<SkinButton>(jobs, "Btn_Stop").PerformClick));
+            Assert.True(UiDriver.WaitFor(() => Convert.ToInt32(Stat(file.UserFile_Id)) == -2, 10));
+            chunks = stored();
+            UiDriver.WaitFor(() => false, 8);
+            Assert.InRange(stored(), chunks, chunks + 12);
+            Assert.False(File.Exists(RenderServer.Storage.Archive(file.UserFile_Id)));
             main.Close();
         }
     }
