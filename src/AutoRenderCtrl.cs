@@ -103,7 +103,7 @@ namespace NORDENIA.Client.UIManager
         private void 另存ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DataTable checkTable = this.GetCheckTable();
-            if ((checkTable == null) || (checkTable.Rows.Count == 0x0))
+            if ((checkTable == null) || (checkTable.Rows.Count == 0))
             {
                 MessageBox.Show("请选择要下载的任务！");
             }
@@ -127,7 +127,7 @@ namespace NORDENIA.Client.UIManager
             else
             {
                 DataTable checkTable = this.GetCheckTable();
-                if ((checkTable == null) || (checkTable.Rows.Count == 0x0))
+                if ((checkTable == null) || (checkTable.Rows.Count == 0))
                 {
                     MessageBox.Show("请选择要下载的任务！");
                 }
@@ -317,7 +317,7 @@ namespace NORDENIA.Client.UIManager
         private void DownLoadSelect()
         {
             DataTable checkTable = this.GetCheckTable();
-            if ((checkTable == null) || (checkTable.Rows.Count == 0x0))
+            if ((checkTable == null) || (checkTable.Rows.Count == 0))
             {
                 MessageBox.Show("请选择要下载的任务！");
             }
@@ -375,7 +375,7 @@ namespace NORDENIA.Client.UIManager
                             DataRowView databounditem = (DataRowView) row.DataBoundItem;
                             int num = Convert.ToInt32(databounditem.Row["Task_StatId"]);
                             string index = "Stat_Pic";
-                            if (num == 0x8)  //渲染中状态
+                            if (num == 8)  //渲染中状态
                             {
                                 // Cells are filled only while they are still empty, so a later
                                 // binding pass does not overwrite a value that is already there.
@@ -421,11 +421,11 @@ namespace NORDENIA.Client.UIManager
                                         row.Cells[index].Value = Properties.Resources.rendering;
                                         break;
 
-                                    case 0x10:
+                                    case 16:
                                         row.Cells[index].Value = Properties.Resources.doc_picture_16px_1086914_easyicon_net;
                                         break;
 
-                                    case 0x20:
+                                    case 32:
                                         row.Cells[index].Value = Properties.Resources.clear;
                                         break;
                                 }
@@ -502,7 +502,7 @@ namespace NORDENIA.Client.UIManager
             this.skinPanel1.MouseBack = null;
             this.skinPanel1.Name = "skinPanel1";
             this.skinPanel1.NormlBack = null;
-            this.skinPanel1.Size = new Size(920, 0x1ff);
+            this.skinPanel1.Size = new Size(920, 511);
             this.skinPanel1.TabIndex = 0;
             this.GvSrc.AllowUserToAddRows = false;
             this.GvSrc.AllowUserToDeleteRows = false;
@@ -517,14 +517,14 @@ namespace NORDENIA.Client.UIManager
             this.GvSrc.ColumnFont = null;
             this.GvSrc.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             style2.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            style2.BackColor = Color.FromArgb(0xf7, 0xf6, 0xef);
+            style2.BackColor = Color.FromArgb(247, 246, 239);
             style2.Font = new Font("微软雅黑", 9f);
             style2.ForeColor = SystemColors.WindowText;
             style2.SelectionBackColor = SystemColors.Highlight;
             style2.SelectionForeColor = SystemColors.HighlightText;
             style2.WrapMode = DataGridViewTriState.True;
             this.GvSrc.ColumnHeadersDefaultCellStyle = style2;
-            this.GvSrc.ColumnHeadersHeight = 0x23;
+            this.GvSrc.ColumnHeadersHeight = 35;
             this.GvSrc.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.GvSrc.Columns.AddRange(new DataGridViewColumn[] { this.Stat_Pic, this.Task_JobName, this.Task_StatName, this.Task_CreateTime, this.Screen_Shot, this.Task_RenderResult, this.Task_Cost, this.Task_FuncCost, this.Task_ExpTime, this.Task_ThreadNum, this.Process, this.Tran_Speed });
             this.GvSrc.ColumnSelectForeColor = SystemColors.HighlightText;
@@ -534,7 +534,7 @@ namespace NORDENIA.Client.UIManager
             style3.BackColor = Color.White;
             style3.Font = new Font("微软雅黑", 9f);
             style3.ForeColor = SystemColors.ControlText;
-            style3.SelectionBackColor = Color.FromArgb(0x3b, 0xbc, 240);
+            style3.SelectionBackColor = Color.FromArgb(59, 188, 240);
             style3.SelectionForeColor = Color.White;
             style3.WrapMode = DataGridViewTriState.False;
             this.GvSrc.DefaultCellStyle = style3;
@@ -544,7 +544,7 @@ namespace NORDENIA.Client.UIManager
             this.GvSrc.GridColor = SystemColors.GradientActiveCaption;
             this.GvSrc.HeadFont = new Font("微软雅黑", 9f);
             this.GvSrc.HeadSelectForeColor = SystemColors.HighlightText;
-            this.GvSrc.Location = new Point(0, 0x57);
+            this.GvSrc.Location = new Point(0, 87);
             this.GvSrc.Margin = new Padding(0);
             this.GvSrc.Name = "GvSrc";
             this.GvSrc.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
@@ -556,7 +556,7 @@ namespace NORDENIA.Client.UIManager
             this.GvSrc.RowTemplate.Height = 30;
             this.GvSrc.RowTemplate.ReadOnly = true;
             this.GvSrc.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.GvSrc.Size = new Size(920, 0x1a8);
+            this.GvSrc.Size = new Size(920, 424);
             this.GvSrc.TabIndex = 5;
             this.GvSrc.TitleBack = null;
             this.GvSrc.TitleBackColorBegin = Color.White;
@@ -568,7 +568,7 @@ namespace NORDENIA.Client.UIManager
             this.Stat_Pic.Name = "Stat_Pic";
             this.Stat_Pic.Resizable = DataGridViewTriState.True;
             this.Stat_Pic.SortMode = DataGridViewColumnSortMode.Automatic;
-            this.Stat_Pic.Width = 0x25;
+            this.Stat_Pic.Width = 37;
             this.Task_JobName.DataPropertyName = "Task_JobName";
             this.Task_JobName.HeaderText = "任务名称";
             this.Task_JobName.Name = "Task_JobName";
@@ -576,11 +576,11 @@ namespace NORDENIA.Client.UIManager
             this.Task_StatName.DataPropertyName = "Task_StatName";
             this.Task_StatName.HeaderText = "状态";
             this.Task_StatName.Name = "Task_StatName";
-            this.Task_StatName.Width = 0x34;
+            this.Task_StatName.Width = 52;
             this.Task_CreateTime.DataPropertyName = "Task_CreateTime";
             this.Task_CreateTime.HeaderText = "提交时间";
             this.Task_CreateTime.Name = "Task_CreateTime";
-            this.Task_CreateTime.Width = 0x85;
+            this.Task_CreateTime.Width = 133;
             this.Screen_Shot.ActiveLinkColor = Color.Blue;
             this.Screen_Shot.DataPropertyName = "Screen_Shot";
             this.Screen_Shot.HeaderText = "截屏";
@@ -592,24 +592,24 @@ namespace NORDENIA.Client.UIManager
             this.Task_RenderResult.DataPropertyName = "Task_RenderResult";
             this.Task_RenderResult.HeaderText = "渲染耗时";
             this.Task_RenderResult.Name = "Task_RenderResult";
-            this.Task_RenderResult.Width = 0x58;
+            this.Task_RenderResult.Width = 88;
             this.Task_Cost.DataPropertyName = "Task_Cost";
             this.Task_Cost.HeaderText = "应收";
             this.Task_Cost.Name = "Task_Cost";
-            this.Task_Cost.Width = 0x40;
+            this.Task_Cost.Width = 64;
             this.Task_FuncCost.DataPropertyName = "Task_FuncCost";
             this.Task_FuncCost.HeaderText = "实收";
             this.Task_FuncCost.Name = "Task_FuncCost";
-            this.Task_FuncCost.Width = 0x40;
+            this.Task_FuncCost.Width = 64;
             this.Task_ExpTime.DataPropertyName = "Task_ExpTime";
             this.Task_ExpTime.HeaderText = "有效下载时间";
             this.Task_ExpTime.Name = "Task_ExpTime";
-            this.Task_ExpTime.Width = 0x58;
+            this.Task_ExpTime.Width = 88;
             this.Task_ThreadNum.DataPropertyName = "Task_ThreadNum";
             this.Task_ThreadNum.HeaderText = "线程数";
             this.Task_ThreadNum.Name = "Task_ThreadNum";
             this.Task_ThreadNum.Resizable = DataGridViewTriState.True;
-            this.Task_ThreadNum.Width = 0x37;
+            this.Task_ThreadNum.Width = 55;
             this.Process.DataPropertyName = "Process";
             this.Process.HeaderText = "进度";
             this.Process.Name = "Process";
@@ -620,45 +620,45 @@ namespace NORDENIA.Client.UIManager
             this.Tran_Speed.HeaderText = "速度";
             this.Tran_Speed.Name = "Tran_Speed";
             this.Tran_Speed.ReadOnly = true;
-            this.Tran_Speed.Width = 0x4b;
+            this.Tran_Speed.Width = 75;
             this.RowOp_ContextMenuStrip.Arrow = Color.Black;
             this.RowOp_ContextMenuStrip.Back = Color.White;
             this.RowOp_ContextMenuStrip.BackRadius = 4;
-            this.RowOp_ContextMenuStrip.Base = Color.FromArgb(0x69, 200, 0xfe);
-            this.RowOp_ContextMenuStrip.DropDownImageSeparator = Color.FromArgb(0xc5, 0xc5, 0xc5);
+            this.RowOp_ContextMenuStrip.Base = Color.FromArgb(105, 200, 254);
+            this.RowOp_ContextMenuStrip.DropDownImageSeparator = Color.FromArgb(197, 197, 197);
             this.RowOp_ContextMenuStrip.Fore = Color.Black;
             this.RowOp_ContextMenuStrip.HoverFore = Color.White;
             this.RowOp_ContextMenuStrip.ItemAnamorphosis = true;
-            this.RowOp_ContextMenuStrip.ItemBorder = Color.FromArgb(60, 0x94, 0xd4);
+            this.RowOp_ContextMenuStrip.ItemBorder = Color.FromArgb(60, 148, 212);
             this.RowOp_ContextMenuStrip.ItemBorderShow = true;
-            this.RowOp_ContextMenuStrip.ItemHover = Color.FromArgb(60, 0x94, 0xd4);
-            this.RowOp_ContextMenuStrip.ItemPressed = Color.FromArgb(60, 0x94, 0xd4);
+            this.RowOp_ContextMenuStrip.ItemHover = Color.FromArgb(60, 148, 212);
+            this.RowOp_ContextMenuStrip.ItemPressed = Color.FromArgb(60, 148, 212);
             this.RowOp_ContextMenuStrip.ItemRadius = 4;
             this.RowOp_ContextMenuStrip.ItemRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             this.RowOp_ContextMenuStrip.Items.AddRange(new ToolStripItem[] { this.Menu_Start, this.Menu_Stop, this.Menu_Delete, this.Menu_Download });
-            this.RowOp_ContextMenuStrip.ItemSplitter = Color.FromArgb(60, 0x94, 0xd4);
+            this.RowOp_ContextMenuStrip.ItemSplitter = Color.FromArgb(60, 148, 212);
             this.RowOp_ContextMenuStrip.Name = "RowOp_ContextMenuStrip";
             this.RowOp_ContextMenuStrip.RadiusStyle = CCWin.SkinClass.RoundStyle.All;
-            this.RowOp_ContextMenuStrip.Size = new Size(0x65, 0x5c);
+            this.RowOp_ContextMenuStrip.Size = new Size(101, 92);
             this.RowOp_ContextMenuStrip.SkinAllColor = true;
             this.RowOp_ContextMenuStrip.TitleAnamorphosis = true;
-            this.RowOp_ContextMenuStrip.TitleColor = Color.FromArgb(0xd1, 0xe4, 0xec);
+            this.RowOp_ContextMenuStrip.TitleColor = Color.FromArgb(209, 228, 236);
             this.RowOp_ContextMenuStrip.TitleRadius = 4;
             this.RowOp_ContextMenuStrip.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             this.Menu_Start.Name = "menu_start";
-            this.Menu_Start.Size = new Size(100, 0x16);
+            this.Menu_Start.Size = new Size(100, 22);
             this.Menu_Start.Text = "开始";
             this.Menu_Start.Click += new EventHandler(this.Btn_Start_Click);
             this.Menu_Stop.Name = "menu_stop";
-            this.Menu_Stop.Size = new Size(100, 0x16);
+            this.Menu_Stop.Size = new Size(100, 22);
             this.Menu_Stop.Text = "停止";
             this.Menu_Stop.Click += new EventHandler(this.Btn_Stop_Click);
             this.Menu_Delete.Name = "menu_del";
-            this.Menu_Delete.Size = new Size(100, 0x16);
+            this.Menu_Delete.Size = new Size(100, 22);
             this.Menu_Delete.Text = "删除";
             this.Menu_Delete.Click += new EventHandler(this.Btn_Delete_Click);
             this.Menu_Download.Name = "menu_download";
-            this.Menu_Download.Size = new Size(100, 0x16);
+            this.Menu_Download.Size = new Size(100, 22);
             this.Menu_Download.Text = "下载";
             this.Menu_Download.Click += new EventHandler(this.下载ToolStripMenuItem1_Click);
             this.skinFlowLayoutPanel1.BackColor = Color.Transparent;
@@ -673,7 +673,7 @@ namespace NORDENIA.Client.UIManager
             this.skinFlowLayoutPanel1.Dock = DockStyle.Top;
             this.skinFlowLayoutPanel1.Location = new Point(0, 0);
             this.skinFlowLayoutPanel1.Name = "skinFlowLayoutPanel1";
-            this.skinFlowLayoutPanel1.Size = new Size(920, 0x57);
+            this.skinFlowLayoutPanel1.Size = new Size(920, 87);
             this.skinFlowLayoutPanel1.TabIndex = 3;
             this.skinFlowLayoutPanel1.WrapContents = false;
             this.Btn_Start.BackColor = Color.Transparent;
@@ -689,7 +689,7 @@ namespace NORDENIA.Client.UIManager
             this.Btn_Start.MouseBack = null;
             this.Btn_Start.Name = "Btn_Start";
             this.Btn_Start.NormlBack = null;
-            this.Btn_Start.Size = new Size(0x2a, 70);
+            this.Btn_Start.Size = new Size(42, 70);
             this.Btn_Start.TabIndex = 1;
             this.Btn_Start.Text = "开始";
             this.Btn_Start.TextAlign = ContentAlignment.BottomCenter;
@@ -712,13 +712,13 @@ namespace NORDENIA.Client.UIManager
             this.Btn_Download.ImageAlign = ContentAlignment.TopCenter;
             this.Btn_Download.ImageIndex = 3;
             this.Btn_Download.ImageList = this.imageList;
-            this.Btn_Download.Location = new Point(0x4a, 9);
+            this.Btn_Download.Location = new Point(74, 9);
             this.Btn_Download.Margin = new Padding(9, 9, 3, 3);
             this.Btn_Download.MouseBack = null;
             this.Btn_Download.Name = "Btn_Download";
             this.Btn_Download.NormlBack = null;
-            this.Btn_Download.Size = new Size(0x2a, 70);
-            this.Btn_Download.TabIndex = 0x10;
+            this.Btn_Download.Size = new Size(42, 70);
+            this.Btn_Download.TabIndex = 16;
             this.Btn_Download.Text = "下载";
             this.Btn_Download.TextAlign = ContentAlignment.BottomCenter;
             this.Btn_Download.UseVisualStyleBackColor = false;
@@ -727,37 +727,37 @@ namespace NORDENIA.Client.UIManager
             this.Download_ContextMenuStrip.Arrow = Color.Black;
             this.Download_ContextMenuStrip.Back = Color.White;
             this.Download_ContextMenuStrip.BackRadius = 4;
-            this.Download_ContextMenuStrip.Base = Color.FromArgb(0x69, 200, 0xfe);
-            this.Download_ContextMenuStrip.DropDownImageSeparator = Color.FromArgb(0xc5, 0xc5, 0xc5);
+            this.Download_ContextMenuStrip.Base = Color.FromArgb(105, 200, 254);
+            this.Download_ContextMenuStrip.DropDownImageSeparator = Color.FromArgb(197, 197, 197);
             this.Download_ContextMenuStrip.Fore = Color.Black;
             this.Download_ContextMenuStrip.HoverFore = Color.White;
             this.Download_ContextMenuStrip.ItemAnamorphosis = true;
-            this.Download_ContextMenuStrip.ItemBorder = Color.FromArgb(60, 0x94, 0xd4);
+            this.Download_ContextMenuStrip.ItemBorder = Color.FromArgb(60, 148, 212);
             this.Download_ContextMenuStrip.ItemBorderShow = true;
-            this.Download_ContextMenuStrip.ItemHover = Color.FromArgb(60, 0x94, 0xd4);
-            this.Download_ContextMenuStrip.ItemPressed = Color.FromArgb(60, 0x94, 0xd4);
+            this.Download_ContextMenuStrip.ItemHover = Color.FromArgb(60, 148, 212);
+            this.Download_ContextMenuStrip.ItemPressed = Color.FromArgb(60, 148, 212);
             this.Download_ContextMenuStrip.ItemRadius = 4;
             this.Download_ContextMenuStrip.ItemRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             this.Download_ContextMenuStrip.Items.AddRange(new ToolStripItem[] { this.下载ToolStripMenuItem2, this.另存ToolStripMenuItem1, this.默认位置ToolStripMenuItem });
-            this.Download_ContextMenuStrip.ItemSplitter = Color.FromArgb(60, 0x94, 0xd4);
+            this.Download_ContextMenuStrip.ItemSplitter = Color.FromArgb(60, 148, 212);
             this.Download_ContextMenuStrip.Name = "Download_ContextMenuStrip";
             this.Download_ContextMenuStrip.RadiusStyle = CCWin.SkinClass.RoundStyle.All;
-            this.Download_ContextMenuStrip.Size = new Size(0x7d, 70);
+            this.Download_ContextMenuStrip.Size = new Size(125, 70);
             this.Download_ContextMenuStrip.SkinAllColor = true;
             this.Download_ContextMenuStrip.TitleAnamorphosis = true;
-            this.Download_ContextMenuStrip.TitleColor = Color.FromArgb(0xd1, 0xe4, 0xec);
+            this.Download_ContextMenuStrip.TitleColor = Color.FromArgb(209, 228, 236);
             this.Download_ContextMenuStrip.TitleRadius = 4;
             this.Download_ContextMenuStrip.TitleRadiusStyle = CCWin.SkinClass.RoundStyle.All;
             this.下载ToolStripMenuItem2.Name = "下载ToolStripMenuItem2";
-            this.下载ToolStripMenuItem2.Size = new Size(0x7c, 0x16);
+            this.下载ToolStripMenuItem2.Size = new Size(124, 22);
             this.下载ToolStripMenuItem2.Text = "下载";
             this.下载ToolStripMenuItem2.Click += new EventHandler(this.下载ToolStripMenuItem2_Click);
             this.另存ToolStripMenuItem1.Name = "另存ToolStripMenuItem1";
-            this.另存ToolStripMenuItem1.Size = new Size(0x7c, 0x16);
+            this.另存ToolStripMenuItem1.Size = new Size(124, 22);
             this.另存ToolStripMenuItem1.Text = "另存";
             this.另存ToolStripMenuItem1.Click += new EventHandler(this.另存ToolStripMenuItem1_Click);
             this.默认位置ToolStripMenuItem.Name = "默认位置ToolStripMenuItem";
-            this.默认位置ToolStripMenuItem.Size = new Size(0x7c, 0x16);
+            this.默认位置ToolStripMenuItem.Size = new Size(124, 22);
             this.默认位置ToolStripMenuItem.Text = "默认位置";
             this.默认位置ToolStripMenuItem.Click += new EventHandler(this.默认位置ToolStripMenuItem_Click);
             this.Btn_Stop.BackColor = Color.Transparent;
@@ -768,12 +768,12 @@ namespace NORDENIA.Client.UIManager
             this.Btn_Stop.ImageAlign = ContentAlignment.TopCenter;
             this.Btn_Stop.ImageIndex = 5;
             this.Btn_Stop.ImageList = this.imageList;
-            this.Btn_Stop.Location = new Point(0x80, 9);
+            this.Btn_Stop.Location = new Point(128, 9);
             this.Btn_Stop.Margin = new Padding(9, 9, 3, 3);
             this.Btn_Stop.MouseBack = null;
             this.Btn_Stop.Name = "Btn_Stop";
             this.Btn_Stop.NormlBack = null;
-            this.Btn_Stop.Size = new Size(0x2a, 70);
+            this.Btn_Stop.Size = new Size(42, 70);
             this.Btn_Stop.TabIndex = 2;
             this.Btn_Stop.Text = "停止";
             this.Btn_Stop.TextAlign = ContentAlignment.BottomCenter;
@@ -787,12 +787,12 @@ namespace NORDENIA.Client.UIManager
             this.Btn_Delete.ImageAlign = ContentAlignment.TopCenter;
             this.Btn_Delete.ImageIndex = 1;
             this.Btn_Delete.ImageList = this.imageList;
-            this.Btn_Delete.Location = new Point(0xb6, 9);
+            this.Btn_Delete.Location = new Point(182, 9);
             this.Btn_Delete.Margin = new Padding(9, 9, 3, 3);
             this.Btn_Delete.MouseBack = null;
             this.Btn_Delete.Name = "Btn_Delete";
             this.Btn_Delete.NormlBack = null;
-            this.Btn_Delete.Size = new Size(0x2a, 70);
+            this.Btn_Delete.Size = new Size(42, 70);
             this.Btn_Delete.TabIndex = 3;
             this.Btn_Delete.Text = "删除";
             this.Btn_Delete.TextAlign = ContentAlignment.BottomCenter;
@@ -806,12 +806,12 @@ namespace NORDENIA.Client.UIManager
             this.skinButton1.ImageAlign = ContentAlignment.TopCenter;
             this.skinButton1.ImageIndex = 2;
             this.skinButton1.ImageList = this.imageList;
-            this.skinButton1.Location = new Point(0xec, 9);
+            this.skinButton1.Location = new Point(236, 9);
             this.skinButton1.Margin = new Padding(9, 9, 3, 3);
             this.skinButton1.MouseBack = null;
             this.skinButton1.Name = "skinButton1";
             this.skinButton1.NormlBack = null;
-            this.skinButton1.Size = new Size(0x2a, 70);
+            this.skinButton1.Size = new Size(42, 70);
             this.skinButton1.TabIndex = 5;
             this.skinButton1.Text = "刷新";
             this.skinButton1.TextAlign = ContentAlignment.BottomCenter;
@@ -821,10 +821,10 @@ namespace NORDENIA.Client.UIManager
             this.combo_kind.DrawMode = DrawMode.OwnerDrawFixed;
             this.combo_kind.Font = new Font("微软雅黑", 9f);
             this.combo_kind.FormattingEnabled = true;
-            this.combo_kind.Location = new Point(0x245, 30);
+            this.combo_kind.Location = new Point(581, 30);
             this.combo_kind.Margin = new Padding(300, 30, 3, 3);
             this.combo_kind.Name = "combo_kind";
-            this.combo_kind.Size = new Size(70, 0x18);
+            this.combo_kind.Size = new Size(70, 24);
             this.combo_kind.TabIndex = 6;
             this.combo_kind.WaterText = "类型";
             this.combo_kind.SelectedIndexChanged += new EventHandler(this.combo_kind_SelectedIndexChanged);
@@ -832,10 +832,10 @@ namespace NORDENIA.Client.UIManager
             this.combo_stat.DrawMode = DrawMode.OwnerDrawFixed;
             this.combo_stat.Font = new Font("微软雅黑", 9f);
             this.combo_stat.FormattingEnabled = true;
-            this.combo_stat.Location = new Point(0x297, 30);
+            this.combo_stat.Location = new Point(663, 30);
             this.combo_stat.Margin = new Padding(9, 30, 3, 3);
             this.combo_stat.Name = "combo_stat";
-            this.combo_stat.Size = new Size(70, 0x18);
+            this.combo_stat.Size = new Size(70, 24);
             this.combo_stat.TabIndex = 7;
             this.combo_stat.WaterText = "状态";
             this.combo_stat.SelectedIndexChanged += new EventHandler(this.combo_stat_SelectedIndexChanged);
@@ -845,23 +845,23 @@ namespace NORDENIA.Client.UIManager
             this.skinTextBox1.Icon = NORDENIA.Client.UIManager.Properties.Resources.Search_16px_1154210_easyicon_net;
             this.skinTextBox1.IconIsButton = true;
             this.skinTextBox1.IconMouseState = CCWin.SkinClass.ControlState.Normal;
-            this.skinTextBox1.Location = new Point(0x2e9, 30);
+            this.skinTextBox1.Location = new Point(745, 30);
             this.skinTextBox1.Margin = new Padding(9, 30, 3, 3);
-            this.skinTextBox1.MinimumSize = new Size(0x1c, 0x18);
+            this.skinTextBox1.MinimumSize = new Size(28, 24);
             this.skinTextBox1.MouseBack = null;
             this.skinTextBox1.MouseState = CCWin.SkinClass.ControlState.Normal;
             this.skinTextBox1.Name = "skinTextBox1";
             this.skinTextBox1.NormlBack = null;
-            this.skinTextBox1.Padding = new Padding(5, 5, 0x33, 5);
-            this.skinTextBox1.Size = new Size(0x9c, 0x18);
+            this.skinTextBox1.Padding = new Padding(5, 5, 51, 5);
+            this.skinTextBox1.Size = new Size(156, 24);
             this.skinTextBox1.SkinTxt.BorderStyle = BorderStyle.None;
             this.skinTextBox1.SkinTxt.Dock = DockStyle.Fill;
             this.skinTextBox1.SkinTxt.Font = new Font("微软雅黑", 9.75f);
-            this.skinTextBox1.SkinTxt.Location = new Point(0x81, 5);
+            this.skinTextBox1.SkinTxt.Location = new Point(129, 5);
             this.skinTextBox1.SkinTxt.Name = "BaseText";
-            this.skinTextBox1.SkinTxt.Size = new Size(0, 0x12);
+            this.skinTextBox1.SkinTxt.Size = new Size(0, 18);
             this.skinTextBox1.SkinTxt.TabIndex = 0;
-            this.skinTextBox1.SkinTxt.WaterColor = Color.FromArgb(0x7f, 0x7f, 0x7f);
+            this.skinTextBox1.SkinTxt.WaterColor = Color.FromArgb(127, 127, 127);
             this.skinTextBox1.SkinTxt.WaterText = "";
             this.skinTextBox1.TabIndex = 13;
             this.skinTextBox1.IconClick += new EventHandler(this.skinTextBox1_IconClick);
@@ -869,9 +869,9 @@ namespace NORDENIA.Client.UIManager
             this.BaseText.Dock = DockStyle.Left;
             this.BaseText.Location = new Point(5, 5);
             this.BaseText.Name = "BaseText";
-            this.BaseText.Size = new Size(0x7c, 14);
+            this.BaseText.Size = new Size(124, 14);
             this.BaseText.TabIndex = 1;
-            this.BaseText.WaterColor = Color.FromArgb(0x7f, 0x7f, 0x7f);
+            this.BaseText.WaterColor = Color.FromArgb(127, 127, 127);
             this.BaseText.WaterText = "任务名称";
             this.BaseText.KeyDown += new KeyEventHandler(this.SearchWater_KeyDown);
             this.UploadFile.FileName = "openFileDialog1";
@@ -879,7 +879,7 @@ namespace NORDENIA.Client.UIManager
             base.AutoScaleMode = AutoScaleMode.None;
             this.Controls.Add(this.skinPanel1);
             base.Name = "AutoRenderCtrl";
-            base.Size = new Size(920, 0x1ff);
+            base.Size = new Size(920, 511);
             base.Load += new EventHandler(this.AutoRenderCtrl_Load);
             ((ISupportInitialize) base.SrcBin).EndInit();
             this.skinPanel1.ResumeLayout(false);
@@ -997,7 +997,7 @@ namespace NORDENIA.Client.UIManager
             else
             {
                 DataTable checkTable = this.GetCheckTable();
-                if ((checkTable == null) || (checkTable.Rows.Count == 0x0))
+                if ((checkTable == null) || (checkTable.Rows.Count == 0))
                 {
                     MessageBox.Show("请选择要下载的任务！");
                 }
@@ -1015,7 +1015,7 @@ namespace NORDENIA.Client.UIManager
         private void 另存ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             DataTable checkTable = this.GetCheckTable();
-            if ((checkTable == null) || (checkTable.Rows.Count == 0x0))
+            if ((checkTable == null) || (checkTable.Rows.Count == 0))
             {
                 MessageBox.Show("请选择要下载的任务！");
             }
