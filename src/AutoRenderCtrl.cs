@@ -115,10 +115,10 @@ namespace NORDENIA.Client.UIManager
 
         private void 下载ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            string str = AppMainConfig.GetConfigStr("DOWNLOADDIR");
+            string defaultDir = AppMainConfig.GetConfigStr("DOWNLOADDIR");
             // With no default folder configured, the user is asked for one. The chosen path is
             // then written under SERVER/DOWNLOADDIR so later downloads skip the dialog.
-            if ((str == null) || (str == ""))
+            if ((defaultDir == null) || (defaultDir == ""))
             {
                 this.DownLoadSelect();
                 IniFiles files = new IniFiles(AppDomain.CurrentDomain.BaseDirectory + AppMainConfig.ConfigFile);
@@ -135,11 +135,11 @@ namespace NORDENIA.Client.UIManager
                 {
                     // The configured folder may have been removed since it was saved, so it is
                     // recreated before the download starts.
-                    if (!Directory.Exists(str))
+                    if (!Directory.Exists(defaultDir))
                     {
-                        Directory.CreateDirectory(str);
+                        Directory.CreateDirectory(defaultDir);
                     }
-                    this.DownLoadFiles(checkTable, str);
+                    this.DownLoadFiles(checkTable, defaultDir);
                 }
             }
         }
@@ -338,8 +338,8 @@ namespace NORDENIA.Client.UIManager
             // -1).
             if (e.RowIndex >= 0 && this.GvSrc.Columns[e.ColumnIndex].Name == "Screen_Shot")
             {
-                object obj2 = this.GvSrc.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                if ((obj2 != null) && (obj2.ToString() == "截屏"))
+                object cellValue = this.GvSrc.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                if ((cellValue != null) && (cellValue.ToString() == "截屏"))
                 {
                     if (base.SrcBin.DataSource != null)
                     {
@@ -373,9 +373,9 @@ namespace NORDENIA.Client.UIManager
                         if (row.DataBoundItem != null)
                         {
                             DataRowView databounditem = (DataRowView) row.DataBoundItem;
-                            int num = Convert.ToInt32(databounditem.Row["Task_StatId"]);
-                            string index = "Stat_Pic";
-                            if (num == 8)  //渲染中状态
+                            int statId = Convert.ToInt32(databounditem.Row["Task_StatId"]);
+                            string statColumn = "Stat_Pic";
+                            if (statId == 8)  //渲染中状态
                             {
                                 // Cells are filled only while they are still empty, so a later
                                 // binding pass does not overwrite a value that is already there.
@@ -385,48 +385,48 @@ namespace NORDENIA.Client.UIManager
                                 }
                             }
                             // Status codes that are not listed below get no icon.
-                            if (row.Cells[index].Value == null)
+                            if (row.Cells[statColumn].Value == null)
                             {
-                                switch (num)
+                                switch (statId)
                                 {
                                     case -2:
-                                        row.Cells[index].Value = Properties.Resources.control_pause_16px_512917_easyicon_net;
+                                        row.Cells[statColumn].Value = Properties.Resources.control_pause_16px_512917_easyicon_net;
                                         break;
 
                                     case -1:
-                                        row.Cells[index].Value = Properties.Resources.packing;
+                                        row.Cells[statColumn].Value = Properties.Resources.packing;
                                         break;
 
                                     case 0:
-                                        row.Cells[index].Value = Properties.Resources.file_upload;
+                                        row.Cells[statColumn].Value = Properties.Resources.file_upload;
                                         break;
 
                                     case 1:
-                                        row.Cells[index].Value = Properties.Resources.draft;
+                                        row.Cells[statColumn].Value = Properties.Resources.draft;
                                         break;
 
                                     case 2:
-                                        row.Cells[index].Value = Properties.Resources.traffic_lights_16px_562876_easyicon_net;
+                                        row.Cells[statColumn].Value = Properties.Resources.traffic_lights_16px_562876_easyicon_net;
                                         break;
 
                                     case 4:
-                                        row.Cells[index].Value = Properties.Resources.analyse;
+                                        row.Cells[statColumn].Value = Properties.Resources.analyse;
                                         break;
 
                                     case 6:
-                                        row.Cells[index].Value = Properties.Resources.control_pause_16px_512917_easyicon_net;
+                                        row.Cells[statColumn].Value = Properties.Resources.control_pause_16px_512917_easyicon_net;
                                         break;
 
                                     case 8:
-                                        row.Cells[index].Value = Properties.Resources.rendering;
+                                        row.Cells[statColumn].Value = Properties.Resources.rendering;
                                         break;
 
                                     case 16:
-                                        row.Cells[index].Value = Properties.Resources.doc_picture_16px_1086914_easyicon_net;
+                                        row.Cells[statColumn].Value = Properties.Resources.doc_picture_16px_1086914_easyicon_net;
                                         break;
 
                                     case 32:
-                                        row.Cells[index].Value = Properties.Resources.clear;
+                                        row.Cells[statColumn].Value = Properties.Resources.clear;
                                         break;
                                 }
                             }
@@ -957,14 +957,14 @@ namespace NORDENIA.Client.UIManager
                 // O'Hara becomes O''Hara.
                 this.SearchStr = "Task_JobName LIKE '%" + searchitem.Replace("'", "''") + "%'";
             }
-            string str = "1=1";
+            string kindWhere = "1=1";
             if (this.combo_kind.SelectedItem != null)
             {
-                str = ((ListItemData) this.combo_kind.SelectedItem).ID;
+                kindWhere = ((ListItemData) this.combo_kind.SelectedItem).ID;
             }
             // The selected kind is kept, so a search narrows within the current kind filter and
             // does not replace it.
-            base.ConstWhere = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + str + " AND " + this.SearchStr + " AND ";
+            base.ConstWhere = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + kindWhere + " AND " + this.SearchStr + " AND ";
             base.GetLimitDataRemote();
         }
 
@@ -987,8 +987,8 @@ namespace NORDENIA.Client.UIManager
 
         private void 下载ToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            string str = AppMainConfig.GetConfigStr("DOWNLOADDIR");
-            if ((str == null) || (str == ""))
+            string defaultDir = AppMainConfig.GetConfigStr("DOWNLOADDIR");
+            if ((defaultDir == null) || (defaultDir == ""))
             {
                 this.DownLoadSelect();
                 IniFiles files = new IniFiles(AppDomain.CurrentDomain.BaseDirectory + AppMainConfig.ConfigFile);
@@ -1003,11 +1003,11 @@ namespace NORDENIA.Client.UIManager
                 }
                 else
                 {
-                    if (!Directory.Exists(str))
+                    if (!Directory.Exists(defaultDir))
                     {
-                        Directory.CreateDirectory(str);
+                        Directory.CreateDirectory(defaultDir);
                     }
-                    this.DownLoadFiles(checkTable, str);
+                    this.DownLoadFiles(checkTable, defaultDir);
                 }
             }
         }

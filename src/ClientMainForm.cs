@@ -134,10 +134,10 @@ namespace NORDENIA.Client.UIManager
         {
             // Finished jobs (16) take precedence: if any are present, started jobs (8) in the same
             // batch are not reported.
-            bool flag = notifylist.Any<RenderNotify>(notify => notify.Notify_StatId == 16);
+            bool anyFinished = notifylist.Any<RenderNotify>(notify => notify.Notify_StatId == 16);
             string Notify_Title = "";
             string[] notify_body = null;
-            if (flag)
+            if (anyFinished)
             {
                 int renderingfinishcount = notifylist.Count<RenderNotify>(notify => notify.Notify_StatId == 16);//渲染结束的数量
                 Notify_Title = "你有" + renderingfinishcount + "个任务已渲染完成！";
