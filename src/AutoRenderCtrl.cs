@@ -220,11 +220,10 @@ namespace NORDENIA.Client.UIManager
                 }
                 else
                 {
-                    EnumerableRowCollection<DataRow> source = checkTable.AsEnumerable();
                     // Each remote call reaches a single render server, so the ids are grouped by
                     // server IP. For example, tasks 5 and 7 on server A and task 9 on server B
                     // give two calls: A with [5,7] and B with [9].
-                    var list = from grouprow in source.GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = grouprow.Select<DataRow, int>(row => Convert.ToInt32(row["TASK_ID"])).ToArray<int>(), serverip = grouprow.Key };
+                    var list = from grouprow in checkTable.AsEnumerable().GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = grouprow.Select<DataRow, int>(row => Convert.ToInt32(row["TASK_ID"])).ToArray<int>(), serverip = grouprow.Key };
                     list.ToList().ForEach(grouprow => ServerTools.InvokeRemoveTask(grouprow.ids.ToList<int>(), this, grouprow.serverip));
                 }
             }
@@ -271,8 +270,7 @@ namespace NORDENIA.Client.UIManager
                     // The whole constant where-clause is rebuilt, user restriction and name search
                     // included, so changing the kind drops neither. The trailing " AND " lets the
                     // base class append its own condition.
-                    string str = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + ((ListItemData) this.combo_kind.SelectedItem).ID + " AND " + this.SearchStr + " AND ";
-                    base.ConstWhere = str;
+                    base.ConstWhere = "Task_UserId=" + AppConfig.UserId.ToString() + " AND " + ((ListItemData) this.combo_kind.SelectedItem).ID + " AND " + this.SearchStr + " AND ";
                     base.GetLimitDataRemote();
                 }
             }
@@ -979,8 +977,7 @@ namespace NORDENIA.Client.UIManager
                 else
                 {
                     this.SearchTime = DateTime.Now;
-                    string searchitem = this.BaseText.Text;
-                    this.SearchData(searchitem);
+                    this.SearchData(this.BaseText.Text);
                 }
             }
         }
@@ -1050,10 +1047,9 @@ namespace NORDENIA.Client.UIManager
                 }
                 else
                 {
-                    EnumerableRowCollection<DataRow> source = checkTable.AsEnumerable();
                     // The ids are evaluated lazily and turned into an array per server just before
                     // each call.
-                    var list = from grouprow in source.GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = from row in grouprow select Convert.ToInt32(row["TASK_ID"]), serverip = grouprow.Key };
+                    var list = from grouprow in checkTable.AsEnumerable().GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = from row in grouprow select Convert.ToInt32(row["TASK_ID"]), serverip = grouprow.Key };
                     list.ToList().ForEach(grouprow => ServerTools.InvokeBeginTask(grouprow.ids.ToArray<int>(), this, grouprow.serverip));
                 }
             }
@@ -1070,8 +1066,7 @@ namespace NORDENIA.Client.UIManager
                 }
                 else
                 {
-                    EnumerableRowCollection<DataRow> source = checkTable.AsEnumerable();
-                    var list = from grouprow in source.GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = grouprow.Select<DataRow, int>(row => Convert.ToInt32(row["TASK_ID"])).ToList<int>(), serverip = grouprow.Key };
+                    var list = from grouprow in checkTable.AsEnumerable().GroupBy(row => row["Task_ServerIp"].ToString()) select new { ids = grouprow.Select<DataRow, int>(row => Convert.ToInt32(row["TASK_ID"])).ToList<int>(), serverip = grouprow.Key };
                     list.ToList().ForEach(grouprow => ServerTools.InvokeStopTask(grouprow.ids.ToList<int>(), this, grouprow.serverip));
                 }
             }

@@ -101,7 +101,7 @@ namespace NORDENIA.Client.UIManager
                         // Speed is bytes counted since the last tick over the 1.5 s tick interval,
                         // e.g. 30720 bytes / 1.5 / 1024 = 20 k/s; the interval counter is then
                         // reset so each tick measures only its own window.
-                        fileinfo.Speed = Math.Round((double)(fileinfo.Tran_IntervalData / 1.5 / 1024), 2).ToString() + "k/s";
+                        fileinfo.Speed = Math.Round(fileinfo.Tran_IntervalData / 1.5 / 1024, 2).ToString() + "k/s";
                         fileinfo.Tran_IntervalData = 0;
 
                         ShowRowInfo(srcdt, row => row["Task_FileId"].ToString() == fileinfo.UserFile.UserFile_Id.ToString(), fileinfo.Speed, fileinfo.BytesSented, fileinfo.BytesSentCount);
@@ -129,7 +129,7 @@ namespace NORDENIA.Client.UIManager
                             // Same 1.5 s window as for uploads; the byte counts are read into
                             // locals before the counter is reset so the row shows one consistent
                             // snapshot.
-                            dfileinfo.Speed = Math.Round((double)(by / 1.5 / 1024), 2).ToString() + "k/s";
+                            dfileinfo.Speed = Math.Round(by / 1.5 / 1024, 2).ToString() + "k/s";
                             dfileinfo.Tran_IntervalData = 0;
 
                             ShowRowInfo(srcdt, row => Convert.ToInt32(row["Task_Id"]) == taskid.Key, dfileinfo.Speed, bt, s);
