@@ -49,8 +49,8 @@ namespace RenderServer
             TransferService.ServerIp = ip;
             // Mono's pool keeps a thread blocked in each listener's accept and each open channel's receive, and past
             // its hill-climbing target (down to the processor count) it adds a thread only when no work item has
-            // completed for half a second or more: while upload chunks stream in, that never happens, and a new connection
-            // (a 停止) waits unaccepted until the upload ends. With this floor it gets a new thread at once.
+            // completed for half a second or more: while upload chunks stream in, that never happens, and a new
+            // connection (a 停止) waits unaccepted until the upload ends. With this floor it gets a thread at once.
             ThreadPool.SetMinThreads(64, 64);
             hosts.ForEach(h => h.Open());
             hosts.ForEach(h => h.ChannelDispatchers.ToList().ForEach(d => MendListener(d.Listener)));
